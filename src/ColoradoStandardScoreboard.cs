@@ -308,7 +308,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         {
             get => currentScoreboardState;
 
-            // The events fire only on an actual state change. Running after Unknown is stored
+            // The events fire only on an actual state change. Running after None (the initial state) is stored
             // without raising ScoreboardStart, so the first data seen does not count as a start.
             set
             {
@@ -321,7 +321,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                             ScoreboardReset(this, new ScoreboardEventArgs(0));
                         }
                     }
-                    else if (value == ScoreboardState.Running && currentScoreboardState != ScoreboardState.Unknown)
+                    else if (value == ScoreboardState.Running && currentScoreboardState != ScoreboardState.None)
                     {
                         if (ScoreboardStart != null)
                         {

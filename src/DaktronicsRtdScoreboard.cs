@@ -20,17 +20,6 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 	using Welvanix.DisplayLink.Interfaces.DataInput;
 	using Welvanix.DisplayLink.Interfaces.Inputs;
 
-	enum OmniSportType
-	{
-		OS2000,
-		OS6000
-	}
-	enum OmniSportNameSource
-	{
-		OmniSport,
-		DisplayLink
-	}
-
 	/// <summary>
 	/// Daktronics RTDv3 scoreboard input manager
 	/// </summary>

@@ -184,6 +184,13 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 		internal static NameFormat NameFormat { get; set; }
 		internal static NameCasing NameCasing { get; set; }
 		internal static int EventHeatDataSource { get; set; }
+
+		/// <summary>Values of EventHeatDataSource: from the timer, or set by hand in the Swimming window.</summary>
+		internal enum EventHeatSource
+		{
+			Timer = 0,
+			Manual = 1
+		}
 		internal static int NameDataSource { get; set; }
 		internal static bool FirstLaneOne { get; set; }
 
