@@ -59,6 +59,11 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             if (ofd.ShowDialog() == DialogResult.OK)
             {
                 SynchroEvent imported = SynchroData.LoadEventFromXML(ofd.FileName);
+                if (imported == null)
+                {
+                    MessageBox.Show(this, "This XML file is not a proper synchro team list.");
+                    return;
+                }
                 listBox1.SelectedItem = imported;
                 listBox1_SelectedIndexChanged(null, null);
 
