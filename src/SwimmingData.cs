@@ -335,23 +335,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 						heat = new Heat();
 						meet.Events[eventNumber].Heats.Add(heatCount, heat);
 					}
-					var l = new Lane(lane + 1);
-
-					var m = reLane.Match(str);
-					if (m.Success)
-					{
-						l.LastName = m.Groups["LastName"].Value.Trim();
-						l.FirstName = m.Groups["FirstName"].Value.Trim();
-						l.Team = m.Groups["Team"].Value.Trim();
-					}
-					else
-					{
-						// Relay lines carry no first name, so FirstName stays null. A line
-						// matching neither pattern yields empty strings.
-						m = reRelay.Match(str);
-						l.LastName = m.Groups["LastName"].Value.Trim();
-						l.Team = m.Groups["Team"].Value.Trim();
-					}
+					var l = ParseLane(lane + 1, str);
 
 					// Heat pre-fills 12 lanes. With 10 lanes per heat, slots 10 and 11 keep the
 					// constructor's empty lanes.
@@ -360,6 +344,31 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 				}
 			}
 			return heatCount;
+		}
+
+		/// <summary>
+		/// One lane line of an .SCB file, also the layout of the meet-management PC's start lists.
+		/// </summary>
+		internal static Lane ParseLane(int number, string str)
+		{
+			var l = new Lane(number);
+
+			var m = reLane.Match(str);
+			if (m.Success)
+			{
+				l.LastName = m.Groups["LastName"].Value.Trim();
+				l.FirstName = m.Groups["FirstName"].Value.Trim();
+				l.Team = m.Groups["Team"].Value.Trim();
+			}
+			else
+			{
+				// Relay lines carry no first name, so FirstName stays null. A line
+				// matching neither pattern yields empty strings.
+				m = reRelay.Match(str);
+				l.LastName = m.Groups["LastName"].Value.Trim();
+				l.Team = m.Groups["Team"].Value.Trim();
+			}
+			return l;
 		}
 
 		public static string GetName(int source, int index, int eventNumber, int heatNumber)
