@@ -38,8 +38,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         public bool PortOpen { get; private set; }
 
         /// <summary>
-        /// Set by RequestStartList's answer only: cleared by each request, and set once the start
-        /// list of the heat last asked for has been stored.
+        /// Cleared by each RequestStartList and set once the start list of the heat last asked for
+        /// has been stored; the Swimming window's transfer worker polls it.
         /// </summary>
         public bool GotStartList { get { return gotStartList; } }
 
