@@ -283,7 +283,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             somerString = "Somersault";
             twistString = "Twist";
             armstandStr = "Arm.";
-            flyingStr = "Flying ";
+            flyingStr = "Flying";
             diveString = "Dive ";
             positions = longPositions;
             groups = longGroups;
@@ -305,7 +305,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             twistString = "Gir";
             armstandStr = "Pino";
             flyingStr = "Vol";
-            diveString = "Clav";
+            diveString = "Clav ";
             positions = shortPositions_es;
             groups = shortGroups_es;
 
@@ -321,8 +321,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         {
             somerString = "Vuelta";
             twistString = "Giro";
-            armstandStr = "Pino ";
-            flyingStr = "Volado ";
+            armstandStr = "Pino";
+            flyingStr = "Volado";
             diveString = "Clavado ";
             positions = longPositions_es;
             groups = longGroups_es;

@@ -144,8 +144,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 {
                     // LastNameUppercase uppercases only the last name; FullNameUppercase
                     // uppercases both.
-                    var last = ((NameCasing == NameCasing.FullNameUppercase) || (NameCasing == NameCasing.LastNameUppercase)) ? diveEvent[index].LastName.ToUpperInvariant() : diveEvent[index].LastName;
-                    var first = (NameCasing == NameCasing.FullNameUppercase) ? diveEvent[index].FirstName.ToUpperInvariant() : diveEvent[index].FirstName;
+                    var last = ((NameCasing == NameCasing.FullNameUppercase) || (NameCasing == NameCasing.LastNameUppercase)) ? diveEvent[index].LastName?.ToUpperInvariant() : diveEvent[index].LastName;
+                    var first = (NameCasing == NameCasing.FullNameUppercase) ? diveEvent[index].FirstName?.ToUpperInvariant() : diveEvent[index].FirstName;
 
                     switch (NameFormat)
                     {

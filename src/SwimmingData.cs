@@ -262,7 +262,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 				// Entry count decides the lane count. Divisible by 12 only (24 entries) means 12
 				// lanes. Divisible by 10 only, or neither (30 or 25), keeps the default 10.
 				// Divisible by both (60) is ambiguous, so the user is asked.
-				if (count % Heat.LANE_COUNT == 0)
+				if (count > 0 && count % Heat.LANE_COUNT == 0)
 				{
 					if (count % 10 == 0)
 					{
