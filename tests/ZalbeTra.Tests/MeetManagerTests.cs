@@ -8,14 +8,17 @@ using Welvanix.DisplayLink.Inputs.ZalbeTra;
 using Xunit;
 
 /// <summary>The meet-management link, through the port with the PC's side of a pty.</summary>
+[Collection("Statics")]
 public class MeetManagerTests : IDisposable
 {
     readonly PtyLine pc = PtyLine.Create("COM61");
     readonly MeetManagerComPort port = new MeetManagerComPort("COM61");
     readonly IDisposable pump;
+    readonly Meet meet = SwimmingData.CurrentMeet;
 
     public MeetManagerTests()
     {
+        SwimmingData.CurrentMeet = new Meet();
         pump = SerialPump.Start((SerialPort)typeof(MeetManagerComPort).GetField("incPort", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(port));
     }
 
@@ -24,6 +27,7 @@ public class MeetManagerTests : IDisposable
         pump.Dispose();
         port.Dispose();
         pc.Dispose();
+        SwimmingData.CurrentMeet = meet;
     }
 
     /// <summary>What the PC's side got within 1.5 s (ReadAvailable is asked again when a signal cuts its wait short).</summary>
@@ -140,13 +144,16 @@ public class MeetManagerTests : IDisposable
         Answer("noise\nRESULTS 2\nGirls 100 Free\nOFFICIAL\n1\tSmith, Ann\t12\tABC\t1:01.22\n2\tBears A\t\tXYZ\t1:05.00\n");
         WaitFor(() => SwimmingResults.Results.Title == "Girls 100 Free");
 
+        NameFormat format = SwimmingResults.Results.NameFormat;
         lock (SwimmingResults.Results)
         {
+            SwimmingResults.Results.NameFormat = NameFormat.LastNameFirstName;
             Assert.Equal("OFFICIAL", SwimmingResults.Results.OfficialTag);
             Assert.Equal(2, SwimmingResults.Results.Count);
-            SwimmingResult first = SwimmingResults.Results[SwimmingResults.TranslateModule(1)];
-            Assert.Equal(new[] { "1", "Smith", "Ann", "12", "ABC", "1:01.22" }, new[] { first.Rank, first.LastName, first.FirstName, first.Age, first.Team, first.Time });
+            SwimmingResult first = SwimmingResults.Results[0];
+            Assert.Equal(new[] { "1", "Smith, Ann", "12", "ABC", "1:01.22" }, new[] { first.Rank, SwimmingResults.Results.GetName(0), first.Age, first.Team, first.Time });
             Assert.Equal(new[] { "Bears A", null, "" }, new[] { SwimmingResults.Results[1].LastName, SwimmingResults.Results[1].FirstName, SwimmingResults.Results[1].Age });
+            SwimmingResults.Results.NameFormat = format;
         }
     }
 

@@ -10,6 +10,7 @@ using Xunit;
 namespace ZalbeTra.Tests
 {
     /// <summary>The results list, its scroll/page rule and cache, and the Gen7 board.</summary>
+    [Collection("Statics")]
     public class ResultsTests
     {
         static readonly ConfigStore Config = DisplayLinkCore.GetDisplayLinkCore().Config;
