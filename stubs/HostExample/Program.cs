@@ -25,6 +25,8 @@ internal static class Program
         IDataInput input;
         try
         {
+            // The type is initialised first, so that a refusal leaves no half-made instance for the finaliser.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(type.TypeHandle);
             input = (IDataInput)Activator.CreateInstance(type, nonPublic: true);
         }
         catch (Exception e) when (e.GetBaseException() is System.Security.SecurityException)
