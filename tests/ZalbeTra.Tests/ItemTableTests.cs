@@ -1,0 +1,26 @@
+using System.Linq;
+using Xunit;
+
+namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
+{
+    public class ItemTableTests
+    {
+        /// <summary>
+        /// ZalbeTraInput's static constructor copies these tables in this order and stops at the first
+        /// duplicate code, dropping every table after it.
+        /// </summary>
+        [Fact]
+        public void NoTwoTablesShareACode()
+        {
+            var tables = new[]
+            {
+                ColoradoStandardScoreboard.AvailableItems, SwimmingResults.AvailableItems, DivingData.AvailableItems,
+                DiveDescription.AvailableItems, SwimmingData.AvailableItems, PoloData.AvailableItems,
+                TeamScores.AvailableItems, SynchroData.AvailableItems,
+            };
+            var shared = tables.SelectMany(t => t.Keys).GroupBy(code => code).Where(g => g.Count() > 1).Select(g => g.Key);
+            Assert.Empty(shared);
+            Assert.All(tables, t => Assert.NotEmpty(t));
+        }
+    }
+}
