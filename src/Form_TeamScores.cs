@@ -22,6 +22,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         private TeamScoreData currentSet;
         private bool somethingChanged;
         private bool loadingSettings;
+        private bool reloadPending;
 
         private DisplayLinkCore dlc = DisplayLinkCore.GetDisplayLinkCore();
 
@@ -82,7 +83,10 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         /// </summary>
         private void LoadSet()
         {
+            if (this.currentSet != null)
+                this.currentSet.ListChanged -= this.CurrentSet_ListChanged;
             this.currentSet = ListOf(this.ComboBoxEditSet.SelectedIndex);
+            this.currentSet.ListChanged += this.CurrentSet_ListChanged;
             this.dataGridView1.DataSource = null;
             TeamScores.Scores.Clear();
             foreach (TeamData team in this.currentSet)
@@ -98,6 +102,25 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         {
             if (e.ListChangedType == ListChangedType.ItemChanged || e.ListChangedType == ListChangedType.ItemDeleted)
                 this.SomethingChanged = true;
+        }
+
+        /// <summary>
+        /// Scores received from the meet-management PC are stored on this window's thread. Unless
+        /// edits are pending, the set is shown again once the whole store (rows, ScoreThru) is
+        /// done.
+        /// </summary>
+        private void CurrentSet_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (this.IsHandleCreated && !this.SomethingChanged && !this.reloadPending)
+            {
+                this.reloadPending = true;
+                this.BeginInvoke(new MethodInvoker(delegate
+                {
+                    this.reloadPending = false;
+                    if (!this.SomethingChanged)
+                        this.LoadSet();
+                }));
+            }
         }
 
         private void ComboBoxEditSet_SelectedIndexChanged(object sender, EventArgs e)
