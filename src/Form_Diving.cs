@@ -140,6 +140,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         {
             shadowDiverList.Clear();
             LabelDiverCount.Text = string.Format("Divers In Event: {0}", shadowDiverList.Count);
+            // An edit like Delete Row, when an event is open for editing (the grid is enabled).
+            SomethingChanged = dataGridView1.Enabled;
         }
 
         private void ButtonAddEvent_Click(object sender, EventArgs e)
@@ -189,10 +191,13 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 TextBoxEventTitle.Text = currentEvent.EventTitle;
 
                 // Clear and Add raise Reset and ItemAdded, not ItemChanged, so reloading the
-                // shadow list does not mark it dirty.
+                // shadow list does not mark it dirty. The grid is unbound meanwhile, here and at
+                // the other refills: Mono's grid throws when a shown, empty list gets a first item.
+                dataGridView1.DataSource = null;
                 shadowDiverList.Clear();
                 foreach (Diver d in currentEvent)
                     shadowDiverList.Add(d.Clone() as Diver);
+                dataGridView1.DataSource = shadowDiverList;
                 TextBoxEventTitle.Focus();
 
                 LabelDiverCount.Text = string.Format("Divers In Event: {0}", shadowDiverList.Count);
@@ -211,9 +216,11 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             // Setting the title raises TextChanged, which marks the form dirty. SomethingChanged
             // is cleared afterwards so Save and Revert end up disabled.
             TextBoxEventTitle.Text = currentEvent.EventTitle;
+            dataGridView1.DataSource = null;
             shadowDiverList.Clear();
             foreach (Diver d in currentEvent)
                 shadowDiverList.Add(d.Clone() as Diver);
+            dataGridView1.DataSource = shadowDiverList;
             SomethingChanged = false;
             LabelDiverCount.Text = string.Format("Divers In Event: {0}", shadowDiverList.Count);
         }
@@ -271,7 +278,9 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         private void insertRowToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // An index equal to Count appends at the end.
+            dataGridView1.DataSource = null;
             shadowDiverList.Insert(contextMenuDataRow, new Diver());
+            dataGridView1.DataSource = shadowDiverList;
             SomethingChanged = true;
         }
 
@@ -282,6 +291,10 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 DivingData.Events.Remove(listBox1.SelectedItem as DivingEvent);
                 fillPairingCombos(); //update
                 shadowDiverList.Clear();
+                // currentEvent may still be the deleted event, and the shadow list was just
+                // emptied: load the event the list box selects now, or lock the editor if none.
+                listBox1_SelectedIndexChanged(null, null);
+                SomethingChanged = false;
             }
         }
 
@@ -465,9 +478,11 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                         listBox1_SelectedIndexChanged(null, null);
                         fillPairingCombos();
 
+                        dataGridView1.DataSource = null;
                         shadowDiverList.Clear();
                         foreach (Diver d in de)
                             shadowDiverList.Add(d.Clone() as Diver);
+                        dataGridView1.DataSource = shadowDiverList;
 
                         LabelDiverCount.Text = string.Format("Divers In Event: {0}", de.Count);
                     }
@@ -503,9 +518,11 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                         }
                         // The earlier selection call left the shadow list empty because the event
                         // had no divers yet. It is refilled here after reading.
+                        dataGridView1.DataSource = null;
                         shadowDiverList.Clear();
                         foreach (Diver d in newEvent)
                             shadowDiverList.Add(d.Clone() as Diver);
+                        dataGridView1.DataSource = shadowDiverList;
 
                         LabelDiverCount.Text = string.Format("Divers In Event: {0}", newEvent.Count);
 
