@@ -71,9 +71,11 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 
                 // Reloads the working copy from the imported event after the selection change,
                 // then saves the enlarged event list to disk.
+                dataGridView1.DataSource = null;
                 shadowSynchroTeams.Clear();
                 foreach (SynchroTeam span in imported)
                     shadowSynchroTeams.Add(span.Clone() as SynchroTeam);
+                dataGridView1.DataSource = shadowSynchroTeams;
 
                 LabelTeamCount.Text = string.Format("Teams In Event: {0}", shadowSynchroTeams.Count);
                 SynchroData.SaveDataToDisk();
@@ -92,10 +94,14 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 // to it are what SaveDataToDisk writes.
                 currentEvent = listBox1.SelectedItem as SynchroEvent;
                 TextBoxEventTitle.Text = currentEvent.EventTitle;
+                // Mono's grid throws when a team is added to the bound list while it is empty, so
+                // the grid is unbound while the list is refilled (here, on import and on revert).
+                dataGridView1.DataSource = null;
                 shadowSynchroTeams.Clear();
                 // Cloning keeps grid edits out of the live event until saved.
                 foreach (SynchroTeam span in currentEvent)
                     shadowSynchroTeams.Add(span.Clone() as SynchroTeam);
+                dataGridView1.DataSource = shadowSynchroTeams;
                 TextBoxEventTitle.Focus();
                 LabelTeamCount.Text = string.Format ("Teams In Event: {0}", shadowSynchroTeams.Count);
             }
@@ -111,12 +117,13 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         {
             shadowSynchroTeams.Clear();
             LabelTeamCount.Text = string.Format("Teams In Event: {0}", shadowSynchroTeams.Count);
+            SomethingChanged = true;
         }
 
         private void shadowSynchroTeams_ListChanged(object sender, ListChangedEventArgs e)
         {
-            // Only in-place cell edits are handled here. Row insert and delete set
-            // SomethingChanged themselves.
+            // Only in-place cell edits are handled here. Row insert and delete, and Clear List,
+            // set SomethingChanged themselves.
             if (e.ListChangedType == ListChangedType.ItemChanged)
             {
                 SomethingChanged = true;
@@ -127,9 +134,11 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         private void ButtonRevert_Click(object sender, EventArgs e)
         {
             TextBoxEventTitle.Text = currentEvent.EventTitle;
+            dataGridView1.DataSource = null;
             shadowSynchroTeams.Clear();
             foreach (SynchroTeam span in currentEvent)
                 shadowSynchroTeams.Add(span.Clone() as SynchroTeam);
+            dataGridView1.DataSource = shadowSynchroTeams;
             SomethingChanged = false;
             LabelTeamCount.Text = string.Format("Teams In Event: {0}", shadowSynchroTeams.Count);
         }
@@ -231,6 +240,27 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             SynchroData.SynchroEventToTimerPairings[Convert.ToInt32((sender as ComboBox).Tag) - 1] = (sender as ComboBox).SelectedIndex;
         }
 
+        // Each Clear button empties its row's pairing combo, which stores -1 (as in Form_Diving).
+        private void ButtonClear1_Click(object sender, EventArgs e)
+        {
+            ComboBoxPairing1.SelectedIndex = -1;
+        }
+
+        private void ButtonClear2_Click(object sender, EventArgs e)
+        {
+            ComboBoxPairing2.SelectedIndex = -1;
+        }
+
+        private void ButtonClear3_Click(object sender, EventArgs e)
+        {
+            ComboBoxPairing3.SelectedIndex = -1;
+        }
+
+        private void ButtonClear4_Click(object sender, EventArgs e)
+        {
+            ComboBoxPairing4.SelectedIndex = -1;
+        }
+
         /// <summary>
         /// Rebuilds all four pairing lists from the current event titles, so renames, adds and
         /// deletes show up. Each selection is kept by index, not by title.
@@ -274,7 +304,10 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             if (listBox1.SelectedItem != null)
             {
                 // Removing the event from the bound list changes the selection. The pairing lists
-                // are rebuilt to drop its title.
+                // are rebuilt to drop its title. Pairings are kept by index, so first a timer on
+                // this event is cleared and one on a later event moves up with it.
+                foreach (ComboBox combo in new[] { ComboBoxPairing1, ComboBoxPairing2, ComboBoxPairing3, ComboBoxPairing4 })
+                    combo.SelectedIndex = combo.SelectedIndex == listBox1.SelectedIndex ? -1 : combo.SelectedIndex - (combo.SelectedIndex > listBox1.SelectedIndex ? 1 : 0);
                 SynchroData.Events.Remove(listBox1.SelectedItem as SynchroEvent);
                 fillPairingCombos();
                 shadowSynchroTeams.Clear();
@@ -601,6 +634,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ButtonClear4.TabIndex = 11;
             this.ButtonClear4.Text = "Clear";
             this.ButtonClear4.UseVisualStyleBackColor = true;
+            this.ButtonClear4.Click += new System.EventHandler(this.ButtonClear4_Click);
             // 
             // ButtonClear3
             // 
@@ -611,6 +645,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ButtonClear3.TabIndex = 10;
             this.ButtonClear3.Text = "Clear";
             this.ButtonClear3.UseVisualStyleBackColor = true;
+            this.ButtonClear3.Click += new System.EventHandler(this.ButtonClear3_Click);
             // 
             // ButtonClear2
             // 
@@ -621,6 +656,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ButtonClear2.TabIndex = 9;
             this.ButtonClear2.Text = "Clear";
             this.ButtonClear2.UseVisualStyleBackColor = true;
+            this.ButtonClear2.Click += new System.EventHandler(this.ButtonClear2_Click);
             // 
             // ButtonClear1
             // 
@@ -631,6 +667,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ButtonClear1.TabIndex = 8;
             this.ButtonClear1.Text = "Clear";
             this.ButtonClear1.UseVisualStyleBackColor = true;
+            this.ButtonClear1.Click += new System.EventHandler(this.ButtonClear1_Click);
             // 
             // ComboBoxPairing4
             // 

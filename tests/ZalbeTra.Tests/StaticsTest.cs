@@ -28,6 +28,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
         private readonly BindingList<DivingEvent> events = DivingData.Events;
         private readonly int[] pairings = DivingData.DivingEventToTimerPairings;
         private readonly List<List<PoloTeam>> poloTeams = PoloData.Teams;
+        private readonly BindingList<SynchroEvent> synchroEvents = SynchroData.Events;
+        private readonly int[] synchroPairings = SynchroData.SynchroEventToTimerPairings;
         private readonly bool cfgStrike = Config.GetValue("DivingCastOut", "Strikethrough", false), cfgFade = Config.GetValue("DivingCastOut", "Fade", false);
 
         private static ConfigStore Config => DisplayLinkCore.GetDisplayLinkCore().Config;
@@ -58,6 +60,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
             Config.SetValue("DivingCastOut", "Strikethrough", cfgStrike);
             Config.SetValue("DivingCastOut", "Fade", cfgFade);
             PoloData.Teams = poloTeams;
+            SynchroData.Events = synchroEvents;
+            SynchroData.SynchroEventToTimerPairings = synchroPairings;
             Directory.Delete(Dir, true);
         }
     }
