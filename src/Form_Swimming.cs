@@ -201,8 +201,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 
         private void NameDataTransfer(object sender, DoWorkEventArgs e)
         {
-            // Runs on the worker thread. Each .SCB file counts as one event, and ImportSCBFile
-            // returns how many heats it added.
+            // Runs on the worker thread. Each .SCB file that adds heats counts as one event, and
+            // ImportSCBFile returns how many heats it added (none for a name without a number).
             var source = new DirectoryInfo(this.currentTransferSourceDirectory);
 
             FileInfo[] files = source.GetFiles("*.SCB");
@@ -221,9 +221,11 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             SwimmingData.ScbFileLaneCount = null;
             foreach (FileInfo file in files)
             {
-                this._eventsReceivedCount++;
-                this._heatsReceivedCount += SwimmingData.ImportSCBFile(file.FullName,
+                int heats = SwimmingData.ImportSCBFile(file.FullName,
                     SwimmingData.CurrentMeet);
+                this._heatsReceivedCount += heats;
+                if (heats > 0)
+                    this._eventsReceivedCount++;
                     
                 i++;
                 // Integer percent of files done: with 3 files it reports 33, 66 and 100.
@@ -457,14 +459,14 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         private void ButtonRevert_Click(object sender, EventArgs e)
         {
             // Reloads from the stored meet, dropping grid and meet title edits.
-            this.UpdateHeatDataGrid(this.currentEventNumber, this.currentHeatNumber);
             this.TextBoxMeetTitle.Text = this.currentMeet.MeetTitle;
+            this.UpdateHeatDataGrid(this.currentEventNumber, this.currentHeatNumber);
         }
 
         private void ButtonSaveAndSend_Click(object sender, EventArgs e)
         {
-            this.SaveHeatDataGrid();
             this.currentMeet.MeetTitle = this.TextBoxMeetTitle.Text;
+            this.SaveHeatDataGrid();
         }
 
         internal void Form_Swimming_Load(object sender, EventArgs e)
@@ -646,6 +648,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ComboBoxEventHeatDataSource.SelectedIndex = SwimmingData.EventHeatDataSource;
             this.ComboBoxNameDataSource.SelectedIndex = SwimmingData.NameDataSource;
             this.ComboBoxNameCasing.SelectedIndex = (int)SwimmingData.NameCasing;
+            this.RadioButtonFirstLaneOne.Checked = SwimmingData.FirstLaneOne;
+            this.RadioButtonFirstLaneZero.Checked = !SwimmingData.FirstLaneOne;
         }
 
         private void TextBoxMeetTitle_TextChanged(object sender, EventArgs e)
@@ -778,7 +782,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 }
             }
 
-            if(!this.CancelTransfer && tries == EVENT_MISSES && this.currentSerialRequestEvent == 1)
+            if(!this.CancelTransfer && tries == EVENT_MISSES && this._eventsReceivedCount == 0)
                 MessageBox.Show(this, DataTransferFailedMessage, "DisplayLink Plus", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
@@ -1013,12 +1017,12 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             else
             {
                 // Handlers are detached so these assignments do not run the save prompt or
-                // auto-save. The grid is then reloaded with the received heat, replacing any
-                // unsaved edits shown in it.
+                // auto-save. The received heat becomes the one edited and saved, and the grid is
+                // reloaded with it, replacing any unsaved edits shown in it.
                 this.NumericDisplayEvent.ValueChanged -= this.NumericDisplayEventHeat_ValueChanged;
                 this.NumericDisplayHeat.ValueChanged -= this.NumericDisplayEventHeat_ValueChanged;
-                this.NumericDisplayEvent.Value = eventHeatChangeEventArgs.EventNumber;
-                this.NumericDisplayHeat.Value = eventHeatChangeEventArgs.HeatNumber;
+                this.NumericDisplayEvent.Value = this.currentEventNumber = eventHeatChangeEventArgs.EventNumber;
+                this.NumericDisplayHeat.Value = this.currentHeatNumber = eventHeatChangeEventArgs.HeatNumber;
                 this.NumericRequestEvent.Value = eventHeatChangeEventArgs.EventNumber;
                 this.NumericRequestHeat.Value = eventHeatChangeEventArgs.HeatNumber;
                 this.UpdateHeatDataGrid(eventHeatChangeEventArgs.EventNumber, eventHeatChangeEventArgs.HeatNumber);
@@ -1049,6 +1053,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 if (this.meetManComPort.PortOpen)
                 {
                     this.GroupBoxRequest.Enabled = true;
+                    this.meetManComPort.HeatDataUpdated -= this.UpdateHeatData;
                     this.meetManComPort.HeatDataUpdated += this.UpdateHeatData;
                 }
                 else

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using Welvanix.DisplayLink.CentralCore;
 using Welvanix.DisplayLink.Interfaces.DataInput;
 using Xunit;
@@ -29,6 +30,9 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
         private readonly int[] pairings = DivingData.DivingEventToTimerPairings;
         private readonly List<List<PoloTeam>> poloTeams = PoloData.Teams;
         private readonly bool cfgStrike = Config.GetValue("DivingCastOut", "Strikethrough", false), cfgFade = Config.GetValue("DivingCastOut", "Fade", false);
+        private static readonly string[] autoSwitchKeys = new[] { "Start", "Reset", "Blank", "Event", "Heat", "BlankWithTime", "NextDiver", "DiverScores" }
+            .SelectMany(k => new[] { "On" + k + "Enabled", "On" + k + "File" }).ToArray();
+        private readonly string[] autoSwitch = autoSwitchKeys.Select(k => Config.GetValue("AutoSwitch", k, k.EndsWith("File") ? "" : "False")).ToArray();
 
         private static ConfigStore Config => DisplayLinkCore.GetDisplayLinkCore().Config;
 
@@ -57,6 +61,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
             DivingData.FadeCastOut = fade;
             Config.SetValue("DivingCastOut", "Strikethrough", cfgStrike);
             Config.SetValue("DivingCastOut", "Fade", cfgFade);
+            for (int i = 0; i < autoSwitchKeys.Length; i++)
+                Config.SetValue("AutoSwitch", autoSwitchKeys[i], autoSwitch[i]);
             PoloData.Teams = poloTeams;
             Directory.Delete(Dir, true);
         }
