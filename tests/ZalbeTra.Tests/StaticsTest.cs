@@ -29,6 +29,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
         private readonly BindingList<DivingEvent> events = DivingData.Events;
         private readonly int[] pairings = DivingData.DivingEventToTimerPairings;
         private readonly List<List<PoloTeam>> poloTeams = PoloData.Teams;
+        private readonly BindingList<SynchroEvent> synchroEvents = SynchroData.Events;
+        private readonly int[] synchroPairings = SynchroData.SynchroEventToTimerPairings;
         private readonly bool cfgStrike = Config.GetValue("DivingCastOut", "Strikethrough", false), cfgFade = Config.GetValue("DivingCastOut", "Fade", false);
         private static readonly string[] autoSwitchKeys = new[] { "Start", "Reset", "Blank", "Event", "Heat", "BlankWithTime", "NextDiver", "DiverScores" }
             .SelectMany(k => new[] { "On" + k + "Enabled", "On" + k + "File" }).ToArray();
@@ -64,6 +66,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
             for (int i = 0; i < autoSwitchKeys.Length; i++)
                 Config.SetValue("AutoSwitch", autoSwitchKeys[i], autoSwitch[i]);
             PoloData.Teams = poloTeams;
+            SynchroData.Events = synchroEvents;
+            SynchroData.SynchroEventToTimerPairings = synchroPairings;
             Directory.Delete(Dir, true);
         }
     }
