@@ -288,6 +288,10 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         {
             if (listBox1.SelectedItem != null)
             {
+                // Pairings are kept by index, so first a timer on this event is cleared and one on
+                // a later event moves up with it.
+                foreach (ComboBox combo in new[] { ComboBoxPairing1, ComboBoxPairing2, ComboBoxPairing3, ComboBoxPairing4 })
+                    combo.SelectedIndex = combo.SelectedIndex == listBox1.SelectedIndex ? -1 : combo.SelectedIndex - (combo.SelectedIndex > listBox1.SelectedIndex ? 1 : 0);
                 DivingData.Events.Remove(listBox1.SelectedItem as DivingEvent);
                 fillPairingCombos(); //update
                 shadowDiverList.Clear();

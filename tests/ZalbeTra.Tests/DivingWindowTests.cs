@@ -99,9 +99,10 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
         [Fact]
         public void Diving_AddSelectAndDeleteEvents()
         {
-            using (var t = new TestOwner("", "COM61"))
+            using (var t = new TestOwner("", "COM81"))
             using (var form = Show(t, Event("Girls 1M", "Smith", "Jones"), Event("Boys 3M", "Lee")))
             {
+                Ctl<ComboBox>(form, "ComboBoxPairing1").SelectedIndex = 1;
                 Click(form, "ButtonAddEvent");
                 Assert.Equal(new[] { "Girls 1M", "Boys 3M", "New Event" }, DivingData.Events.Select(e => e.EventTitle));
                 Assert.Equal("New Event", Ctl<TextBox>(form, "TextBoxEventTitle").Text);
@@ -115,6 +116,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
                 ClickMenu(form, "deleteEventToolStripMenuItem");
                 Assert.Equal(new[] { "Boys 3M", "New Event" }, DivingData.Events.Select(e => e.EventTitle));
                 Assert.Equal(new[] { "Boys 3M", "New Event" }, Titles(form, "ComboBoxPairing1"));
+                // Timer 1 stays on "Boys 3M"; the others, on the deleted event, are cleared.
+                Assert.Equal(new[] { 0, -1, -1, -1 }, DivingData.DivingEventToTimerPairings);
                 // The deleted event can no longer be edited or saved into.
                 Assert.False(Ctl<Button>(form, "ButtonSaveAndSend").Enabled);
                 Assert.False(Ctl<DataGridView>(form, "dataGridView1").Enabled);
@@ -126,7 +129,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
         [Fact]
         public void Diving_DiverListEditRevertDeleteSaveClearInsert()
         {
-            using (var t = new TestOwner("", "COM61"))
+            using (var t = new TestOwner("", "COM81"))
             using (var form = Show(t, Event("Girls 1M", "Smith", "Jones")))
             {
                 var evt = DivingData.Events[0];
@@ -169,7 +172,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
             string xml = Write("event.xml", "<?xml version=\"1.0\"?><divingevent><eventtitle>Girls 3M</eventtitle><diver><lastname>Doe</lastname><firstname>Jane</firstname><team>USA</team></diver></divingevent>");
             string noTeam = Write("noteam.xml", "<?xml version=\"1.0\"?><divingevent><diver><lastname>Doe</lastname><firstname>Jane</firstname></diver></divingevent>");
             string broken = Write("broken.xml", "<?xml version=\"1.0\"?><divingevent><diver>");
-            using (var t = new TestOwner("", "COM61"))
+            using (var t = new TestOwner("", "COM81"))
             using (var form = Show(t))
             {
                 Action import = () => Click(form, "button1");
@@ -200,7 +203,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
         public void Diving_ExportWritesTheSelectedEvent()
         {
             string path = Path.Combine(Dir, "out.xml");
-            using (var t = new TestOwner("", "COM61"))
+            using (var t = new TestOwner("", "COM81"))
             using (var form = Show(t, Event("Girls 1M", "Smith"), Event("Boys 3M", "Lee")))
             {
                 Ctl<ListBox>(form, "listBox1").SelectedIndex = 1;
@@ -214,7 +217,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
         public void Diving_PairingsShowOpenTimersAndPairOrClear()
         {
             DivingData.DivingEventToTimerPairings[0] = 1;
-            using (var t = new TestOwner("", "COM61", "", "COM63"))
+            using (var t = new TestOwner("", "COM81", "", "COM83"))
             using (var form = Show(t, Event("Girls 1M", "Smith"), Event("Boys 3M", "Lee")))
             {
                 Assert.Equal(new[] { true, false, true, false }, Enumerable.Range(1, 4).Select(n => Ctl<ComboBox>(form, "ComboBoxPairing" + n).Visible));
@@ -235,7 +238,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
         {
             DivingData.NameFormat = NameFormat.FirstNameLastName;
             DivingData.NameCasing = NameCasing.AsEntered;
-            using (var t = new TestOwner("", "COM61"))
+            using (var t = new TestOwner("", "COM81"))
             using (var form = Show(t, Event("Girls 1M", "Smith")))
             {
                 var format = Ctl<ComboBox>(form, "ComboBoxNameFormat");
@@ -253,7 +256,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
         {
             DivingData.StrikethroughCastOut = false;
             DivingData.FadeCastOut = true;
-            using (var t = new TestOwner("", "COM61"))
+            using (var t = new TestOwner("", "COM81"))
             using (var form = Show(t))
             {
                 var strike = Ctl<CheckBox>(form, "CheckBoxStrikethroughCastOut");
@@ -278,7 +281,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
             Config.SetValue("AutoSwitch", "OnDiverScoresFile", "/media/scores.tpl");
             try
             {
-                using (var t = new TestOwner("", "COM61"))
+                using (var t = new TestOwner("", "COM81"))
                 using (var form = Show(t))
                 {
                     Assert.True(Ctl<CheckBox>(form, "CheckBoxScoresRcvd").Checked);
@@ -317,7 +320,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
             Config.SetValue("DivingResults", "CutOffDiving3", 4m);
             try
             {
-                using (var t = new TestOwner("", "COM61"))
+                using (var t = new TestOwner("", "COM81"))
                 using (var form = Show(t))
                 {
                     string title = null;

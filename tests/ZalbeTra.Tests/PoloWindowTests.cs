@@ -15,7 +15,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
             PoloData.Teams = Enumerable.Range(0, 4).Select(i => new List<PoloTeam> { new PoloTeam(), new PoloTeam() }).ToList();
             PoloData.Teams[0][PoloData.BLUE_TEAM].Name = "Sharks";
             PoloData.Teams[2][PoloData.WHITE_TEAM].Name = "Rays";
-            using (var t = new TestOwner("", "COM65", "", "COM67"))
+            using (var t = new TestOwner("", "COM85", "", "COM87"))
             using (var form = new Form_Polo(t.Owner))
             {
                 form.Show();
