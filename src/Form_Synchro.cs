@@ -117,7 +117,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         {
             shadowSynchroTeams.Clear();
             LabelTeamCount.Text = string.Format("Teams In Event: {0}", shadowSynchroTeams.Count);
-            SomethingChanged = true;
+            // An edit, when an event is open for editing (the grid is enabled).
+            SomethingChanged = dataGridView1.Enabled;
         }
 
         private void shadowSynchroTeams_ListChanged(object sender, ListChangedEventArgs e)
