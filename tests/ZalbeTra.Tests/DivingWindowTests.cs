@@ -9,58 +9,22 @@ using System.Xml.Linq;
 using Welvanix.DisplayLink.CentralCore;
 using Welvanix.DisplayLink.Interfaces.DataInput;
 using Xunit;
+using static Welvanix.DisplayLink.Inputs.ZalbeTra.Tests.WindowDriver;
 
 namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
 {
-    /// <summary>The Diving window's jobs, driven through its controls (helpers shared with the Polo window's test).</summary>
+    /// <summary>The Diving window's jobs, driven through its controls.</summary>
     [Collection("Statics")]
     public class DivingWindowTests : StaticsTest
     {
         static readonly ConfigStore Config = DisplayLinkCore.GetDisplayLinkCore().Config;
-
-        internal static T Ctl<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
-
-        internal static void Click(Control form, string button) => Ctl<Button>(form, button).PerformClick();
-
-        static string MessageOf(Form box) => (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
-
-        /// <summary>Runs start, which opens a modal dialog, and answers that dialog from a timer.</summary>
-        static void Answer(Func<Form, bool> which, Action<Form> answer, Action start)
-        {
-            using (var timer = new Timer { Interval = 20 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(which);
-                    if (dialog == null) return;
-                    timer.Stop();
-                    answer(dialog);
-                };
-                timer.Start();
-                start();
-            }
-        }
-
-        /// <summary>
-        /// Picks a file in Mono's open/save dialog as its Open button ends (that button refuses here,
-        /// as the start folder ~/Desktop does not exist): the form's "owner" is the FileDialog.
-        /// </summary>
-        static void PickFile(string path, Action start) => Answer(f => f.GetType().Name == "DialogForm", d =>
-        {
-            var dialog = (FileDialog)d.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(d);
-            dialog.FileName = path;
-            typeof(FileDialog).GetField("disable_form_closed_event", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialog, true);
-            d.DialogResult = DialogResult.OK;
-        }, start);
 
         static void ClickMenu(Form form, string item) => ((ToolStripMenuItem)form.GetType().GetField(item, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).PerformClick();
 
         /// <summary>Right-clicks grid row n (the grid asks the window for the row's menu) and picks an item.</summary>
         static void RowMenu(Form form, int row, string item)
         {
-            var grid = Ctl<DataGridView>(form, "dataGridView1");
-            typeof(DataGridView).GetMethod("OnRowContextMenuStripNeeded", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(grid, new object[] { new DataGridViewRowContextMenuStripNeededEventArgs(row) });
+            WindowDriver.RowMenu(Ctl<DataGridView>(form, "dataGridView1"), row);
             ClickMenu(form, item);
         }
 
@@ -186,13 +150,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
                 Assert.Equal("Divers In Event: 1", Ctl<Label>(form, "LabelDiverCount").Text);
                 Assert.Equal(new[] { "New Event", "Girls 3M" }, Cached("eventtitle"));
 
-                string message = null;
-                Answer(f => f.GetType().Name == "MessageBoxForm", f =>
-                {
-                    message = MessageOf(f);
-                    f.Close();
-                }, () => PickFile(noTeam, import));
-                Assert.Equal("This XML file is not a proper dive list.", message);
+                Assert.Equal("This XML file is not a proper dive list.", CloseMessage(() => PickFile(noTeam, import)));
                 // Nothing catches a file that is not XML at all.
                 Assert.Throws<XmlException>(() => PickFile(broken, import));
                 Assert.Equal(2, DivingData.Events.Count);

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Welvanix.DisplayLink.CentralCore;
 using Xunit;
+using static Welvanix.DisplayLink.Inputs.ZalbeTra.Tests.WindowDriver;
 
 namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
 {
@@ -15,8 +16,6 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
     public class OptionPanelTests : StaticsTest
     {
         static readonly DisplayLinkCore Dlc = DisplayLinkCore.GetDisplayLinkCore();
-
-        static T Ctl<T>(Control panel, string name) where T : Control => (T)panel.Controls.Find(name, true)[0];
 
         static string Get(string key) => Dlc.Config.GetValue("ZalbeTra", key, "unset");
 

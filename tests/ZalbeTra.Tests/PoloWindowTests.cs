@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
-using static Welvanix.DisplayLink.Inputs.ZalbeTra.Tests.DivingWindowTests;
+using static Welvanix.DisplayLink.Inputs.ZalbeTra.Tests.WindowDriver;
 
 namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
 {

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using StandIns;
 using Welvanix.DisplayLink.CentralCore;
 using Xunit;
+using static Welvanix.DisplayLink.Inputs.ZalbeTra.Tests.WindowDriver;
 using Timer = System.Windows.Forms.Timer;
 
 namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
@@ -45,12 +46,6 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
         }
         static DataGridViewRow Row(Form_Swimming form, int lane) => F<DataGridView>(form, "dataGridView1").Rows[lane];
 
-        static void Until(Func<bool> done, int ms = 8000)
-        {
-            for (DateTime end = DateTime.Now.AddMilliseconds(ms); !done() && DateTime.Now < end; Thread.Sleep(10))
-                Application.DoEvents();
-        }
-
         /// <summary>
         /// Shows the window for the owner and answers, from a timer, each modal box that opens: a message box
         /// with the button named in reply (or OK), its text going to said; any other dialog with dialog.
@@ -66,7 +61,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && seen.Add(f)).ToList())
                         if (box.GetType().Name == "MessageBoxForm")
                         {
-                            said.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
+                            said.Add(MessageOf(box));
                             box.Controls.OfType<Button>().First(b => b.Text == reply || b.Text == "OK").PerformClick();
                         }
                         else

@@ -2,10 +2,10 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Welvanix.DisplayLink.Interfaces.DataInput;
 using Xunit;
+using static Welvanix.DisplayLink.Inputs.ZalbeTra.Tests.WindowDriver;
 
 namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
 {
@@ -13,10 +13,6 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
     [Collection("Statics")]
     public class SynchroWindowTests : StaticsTest
     {
-        static T Ctl<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
-
-        static void Click(Control form, string button) => Ctl<Button>(form, button).PerformClick();
-
         static string Label(Form form) => Ctl<Label>(form, "LabelTeamCount").Text;
 
         static string[] Names(Form form) => ((SynchroEvent)Ctl<DataGridView>(form, "dataGridView1").DataSource).Select(t => t.TeamName).ToArray();
@@ -30,36 +26,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
         }
 
         /// <summary>Clicks Import and answers the file dialog with path; returns what a message box said, if one showed.</summary>
-        static string Import(Form form, string path)
-        {
-            string message = null;
-            var timer = new Timer { Interval = 20 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (open.GetType().Name == "DialogForm")
-                    {
-                        // Mono's dialog would refuse its Open button here (its start folder, the
-                        // Desktop, is missing), and closing it counts as Cancel unless told otherwise.
-                        var dialog = (FileDialog)open.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open);
-                        typeof(FileDialog).GetField("disable_form_closed_event", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dialog, true);
-                        dialog.FileName = path;
-                        open.DialogResult = DialogResult.OK;
-                    }
-                    else if (open.GetType().Name == "MessageBoxForm")
-                    {
-                        message = (string)open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open);
-                        open.Close();
-                        timer.Stop();
-                    }
-                }
-            };
-            timer.Start();
-            Click(form, "button1");
-            timer.Dispose();
-            return message;
-        }
+        static string Import(Form form, string path) => CloseMessage(() => PickFile(path, () => Click(form, "button1")));
 
         [Fact]
         public void EventsTeamsAndImport()
@@ -142,14 +109,6 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
                 Click(form, "ButtonSaveAndSend");
                 Assert.Empty(team);
             }
-        }
-
-        /// <summary>The grid's row menu, as a right-click asks for it (Mono's grid never does).</summary>
-        static ContextMenuStrip RowMenu(DataGridView grid, int row)
-        {
-            var e = new DataGridViewRowContextMenuStripNeededEventArgs(row);
-            typeof(DataGridView).GetMethod("OnRowContextMenuStripNeeded", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { e });
-            return e.ContextMenuStrip;
         }
 
         [Fact]

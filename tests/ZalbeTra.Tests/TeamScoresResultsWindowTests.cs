@@ -10,6 +10,7 @@ using Welvanix.DisplayLink.CentralCore;
 using Welvanix.DisplayLink.Inputs.ZalbeTra;
 using Welvanix.DisplayLink.Interfaces.DataInput;
 using Xunit;
+using static Welvanix.DisplayLink.Inputs.ZalbeTra.Tests.WindowDriver;
 
 namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
 {
@@ -19,25 +20,14 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
     {
         static readonly ConfigStore Config = DisplayLinkCore.GetDisplayLinkCore().Config;
 
-        static T Ctl<T>(Control form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
-
-        static void Click(Control form, string button) => Ctl<Button>(form, button).PerformClick();
-
         /// <summary>Clicks a window's "Display Options..." and answers the dialog it opens.</summary>
         static void Options(Control form, Action<Form_ScoresResultOptions> answer, DialogResult result = DialogResult.OK)
         {
-            var timer = new Timer { Interval = 20 };
-            timer.Tick += (s, e) =>
+            Answer(f => f is Form_ScoresResultOptions, f =>
             {
-                var dialog = Application.OpenForms.OfType<Form_ScoresResultOptions>().FirstOrDefault();
-                if (dialog == null) return;
-                timer.Stop();
-                answer(dialog);
-                dialog.DialogResult = result;
-            };
-            timer.Start();
-            Click(form, "ButtonDisplayOptions");
-            timer.Dispose();
+                answer((Form_ScoresResultOptions)f);
+                f.DialogResult = result;
+            }, () => Click(form, "ButtonDisplayOptions"));
         }
 
         static TeamData Team(string name, double score) => new TeamData { Name = name, Abbreviation = name.Substring(0, 3), Score = score };
@@ -99,11 +89,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
 
                     pc.Write(Encoding.UTF8.GetBytes("TEAMSCORES Men 12 1\r\n1\tBears\tBRS\t88.5\r\n"));
                     var grid = Ctl<DataGridView>(form, "dataGridView1");
-                    for (int i = 0; i < 150 && !"Bears".Equals(grid.Rows[0].Cells["ColumnName"].Value); i++)
-                    {
-                        Application.DoEvents();
-                        System.Threading.Thread.Sleep(20);
-                    }
+                    Until(() => "Bears".Equals(grid.Rows[0].Cells["ColumnName"].Value), 3000);
                     Assert.Equal("Bears", grid.Rows[0].Cells["ColumnName"].Value);
                     Assert.Equal(12, Ctl<NumericUpDown>(form, "NumericScoreThru").Value);
 
