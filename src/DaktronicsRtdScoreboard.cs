@@ -251,7 +251,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 									if (!string.IsNullOrEmpty(athlete))
 									{
 										int athleteNumber = Convert.ToInt32(athlete, CultureInfo.InvariantCulture);
-										return SwimmingData.GetName(sourceToUse, athleteNumber, eventToUse, heatToUse);
+										return SwimmingData.GetTeam(sourceToUse, athleteNumber, eventToUse, heatToUse);
 									}
 								}
 								catch (FormatException) { }
@@ -575,17 +575,17 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 						if (module == 13)
 						{
 							// 3rd last diver
-							return _enc.GetString(_incomingData, 160, 2).Trim();
+							return _enc.GetString(_incomingData, 160, 6).Trim();
 						}
 						else if (module == 24)
 						{
 							// 2nd last diver
-							return _enc.GetString(_incomingData, 203, 2).Trim();
+							return _enc.GetString(_incomingData, 203, 6).Trim();
 						}
 						else if (module == 30)
 						{
 							// last diver
-							return _enc.GetString(_incomingData, 246, 2).Trim();
+							return _enc.GetString(_incomingData, 246, 6).Trim();
 						}
 					}
 					else if (field == "DN")

@@ -88,6 +88,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         {
             availableItems.Add(BuildItemCode("DV", "DL"), new TemplateDataItem("Dive Description (Long)", false, "Diving", "Forward Dive Straight", false, 16, 5, 5, TemplateDataFormat.PlainText));
             availableItems.Add(BuildItemCode("DV", "DS"), new TemplateDataItem("Dive Description (Short)", false, "Diving", "Fwd Dive Str", false, 16, 5, 5, TemplateDataFormat.PlainText));
+            availableItems.Add(BuildItemCode("DV", "DL_ES"), new TemplateDataItem("Dive Description (Long, Spanish)", false, "Diving", "Adelante Clavado Recto", false, 16, 5, 5, TemplateDataFormat.PlainText));
+            availableItems.Add(BuildItemCode("DV", "DS_ES"), new TemplateDataItem("Dive Description (Short, Spanish)", false, "Diving", "Adl Clav Rct", false, 16, 5, 5, TemplateDataFormat.PlainText));
             availableItems.Add(BuildItemCode("DR", "R"), new TemplateDataItem("Rank", true, "Gen7 Diving Results", "", true, 1, 0, 0, TemplateDataFormat.Integer));
             availableItems.Add(BuildItemCode("DR", "N"), new TemplateDataItem("Name", true, "Gen7 Diving Results", "Name", true, 1, 0, 0, TemplateDataFormat.PlainText));
             availableItems.Add(BuildItemCode("DR", "C"), new TemplateDataItem("Completed", true, "Gen7 Diving Results", "ü", false, 1, 0, 0, TemplateDataFormat.PlainText));

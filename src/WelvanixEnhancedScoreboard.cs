@@ -382,7 +382,7 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                         case "SCBD_SW_HT":
                             return GetDisplayHeatNumber(offset);
 
-                        case "SCBD_DV_PRND":
+                        case "SCBD_DV_HIDDEN_PRND":
                             // Module 11 digits 4–5 hold the current round. The previous round is
                             // shown, and nothing is shown for round 1 or lower.
                             if (int.TryParse(GetDigits(offset, 11, 4, 2, -1, -1), out num5))

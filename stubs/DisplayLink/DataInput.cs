@@ -38,7 +38,7 @@ namespace Welvanix.DisplayLink.Interfaces.DataInput
     public class TemplateDataItem
     {
         public TemplateDataItem(string description, bool repeating, string category, string defaultValue, bool appendDefault)
-            : this(description, repeating, category, defaultValue, appendDefault, 0, 0, 0, TemplateDataFormat.Text)
+            : this(description, repeating, category, defaultValue, appendDefault, 1, 0, 0, TemplateDataFormat.Text)
         {
         }
 

@@ -174,6 +174,14 @@ public class ColoradoStandardScoreboardTests
     }
 
     [Fact]
+    public void SpanishDiveDescriptions()
+    {
+        // Dive 5132D on module 16 digits 5-9, read with the entries the plug-in's item table holds.
+        using var t = new Timer().Feed("9E 3A 4E 5C 6D 72");
+        Assert.Equal(new[] { "Adelante 1½ Vueltas 1 Giro Libre", "Adl 1½ Vues 1 Gir Lib" }, new[] { "SCBD_DV_DL_ES", "SCBD_DV_DS_ES" }.Select(code => t.Scbd.GetDataItem(0, code, null, null, null, DiveDescription.AvailableItems[code])));
+    }
+
+    [Fact]
     public void CorrectLaneNumber()
     {
         Assert.Equal(new[] { 10, 0, 10, 11, 11, 12, 12, 5 }, new[] { (0, true), (0, false), (16, true), (10, true), (17, true), (11, true), (18, true), (5, true) }

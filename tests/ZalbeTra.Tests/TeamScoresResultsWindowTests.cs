@@ -134,6 +134,16 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
         }
 
         [Fact]
+        public void HeadingIsServedOnTheFirstFrame()
+        {
+            // MM_TS_W is not repeating: GetDataItem translates the table's module, with no index.
+            TeamScores.LoadFromFile();
+            TeamScores.CombinedScores.Add(Team("Sharks", 2));
+            TeamScores.FirstTimeDisplayed = true;
+            Assert.Equal(0, TeamScores.TranslateModule(TeamScores.AvailableItems["MM_TS_W"].Module, TeamScores.CombinedScores));
+        }
+
+        [Fact]
         public void OptionsDialogWritesWhatTheCallersReadAndCancelWritesNothing()
         {
             using (var form = new Form_TeamScores())
