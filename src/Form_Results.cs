@@ -13,7 +13,17 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
     {
         private DisplayLinkCore dlc = DisplayLinkCore.GetDisplayLinkCore();
 
-        internal MeetManagerComPort MeetManComPort { get; set; }
+        private MeetManagerComPort meetManComPort;
+
+        internal MeetManagerComPort MeetManComPort
+        {
+            get { return this.meetManComPort; }
+            set
+            {
+                this.meetManComPort = value;
+                this.meetManComPort.ResultsUpdated += this.MeetManComPort_ResultsUpdated;
+            }
+        }
 
         public Form_Results()
         {
@@ -45,6 +55,16 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         private void Form_Results_Activated(object sender, EventArgs e)
         {
             this.RefreshResults();
+        }
+
+        /// <summary>
+        /// Results received from the meet-management PC are stored on this window's thread, and
+        /// shown at once while the window is open.
+        /// </summary>
+        private void MeetManComPort_ResultsUpdated(object sender, EventArgs e)
+        {
+            if (this.IsHandleCreated)
+                this.RefreshResults();
         }
 
         private void ButtonRefresh_Click(object sender, EventArgs e)

@@ -568,6 +568,10 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.owner.scoreboardInputs[1].EventChange += this.TimerEventHeatChange;
             this.owner.scoreboardInputs[2].EventChange += this.TimerEventHeatChange;
             this.owner.scoreboardInputs[3].EventChange += this.TimerEventHeatChange;
+            this.owner.scoreboardInputs[0].HeatChange += this.TimerEventHeatChange;
+            this.owner.scoreboardInputs[1].HeatChange += this.TimerEventHeatChange;
+            this.owner.scoreboardInputs[2].HeatChange += this.TimerEventHeatChange;
+            this.owner.scoreboardInputs[3].HeatChange += this.TimerEventHeatChange;
         }
 
         private void TimerEventHeatChange(object sender, EventHeatChangeEventArgs e)
@@ -1097,6 +1101,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 this.currentMeet.Events = new Dictionary<int, SwimmingEvent>();
                 this.NumericDisplayEvent.Value = 1;
                 this.NumericDisplayHeat.Value = 1;
+                this.TextBoxMeetTitle.Text = this.currentMeet.MeetTitle;
                 // ValueChanged does not fire when the numerics already show 1, so the grid is
                 // reloaded directly.
                 this.UpdateHeatDataGrid(1, 1);

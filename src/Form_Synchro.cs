@@ -95,7 +95,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 currentEvent = listBox1.SelectedItem as SynchroEvent;
                 TextBoxEventTitle.Text = currentEvent.EventTitle;
                 // Mono's grid throws when a team is added to the bound list while it is empty, so
-                // the grid is unbound while the list is refilled (here, on import and on revert).
+                // the grid is unbound while teams are added (here, on import, revert and Insert Row).
                 dataGridView1.DataSource = null;
                 shadowSynchroTeams.Clear();
                 // Cloning keeps grid edits out of the live event until saved.
@@ -312,6 +312,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 SynchroData.Events.Remove(listBox1.SelectedItem as SynchroEvent);
                 fillPairingCombos();
                 shadowSynchroTeams.Clear();
+                listBox1_SelectedIndexChanged(null, null);
+                SomethingChanged = false;
             }
         }
 
@@ -329,7 +331,9 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 
         private void insertRowToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            dataGridView1.DataSource = null;
             shadowSynchroTeams.Insert(contextMenuDataRow, new SynchroTeam());
+            dataGridView1.DataSource = shadowSynchroTeams;
             SomethingChanged = true;
         }
 

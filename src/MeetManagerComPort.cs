@@ -54,6 +54,12 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         /// </summary>
         public event EventHandler<EventHeatChangeEventArgs> HeatDataUpdated;
 
+        /// <summary>
+        /// Raised after results have been stored in SwimmingResults.Results, on the Results window's
+        /// thread when it is open.
+        /// </summary>
+        public event EventHandler ResultsUpdated;
+
         public MeetManagerComPort(string portName)
         {
             incPort = new SerialPort();
@@ -211,7 +217,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 else if (m.Groups["Type"].Success)
                     StoreTeamScores((TeamScoreType)Enum.Parse(typeof(TeamScoreType), m.Groups["Type"].Value), Number(m, "Thru"), lines);
                 else
-                    OnWindowThread("Results", delegate { StoreResults(lines); });
+                    OnWindowThread("Results", delegate { StoreResults(lines); ResultsUpdated?.Invoke(this, EventArgs.Empty); });
             }
         }
 

@@ -228,6 +228,41 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
         }
 
         [Fact]
+        public void EventHeatControl_FollowsAHeatChangeAlone()
+        {
+            SwimmingData.EventHeatDataSource = 1;
+            using (var t = new TestOwner("", "COM69"))
+                Show(t, form =>
+                {
+                    using (t.Pump(0))
+                    {
+                        t.Line(0).Write(0xA6, 0x2A, 0x7D, 0xBE);
+                        Until(() => F<TextBox>(form, "TextHeat1").Text == "2");
+                        t.Line(0).Write(0xA6, 0x2A, 0x7C, 0xBE);
+                        Until(() => ((ColoradoStandardScoreboard)t.Owner.scoreboardInputs[0]).CurrentHeatNumber == 3);
+                        Until(() => false, 100);
+                    }
+                    Assert.Equal(new[] { "5", "3" }, new[] { F<TextBox>(form, "TextEvent1").Text, F<TextBox>(form, "TextHeat1").Text });
+                });
+        }
+
+        [Fact]
+        public void NewMeet_ClearsTheMeetTitleBoxSoTheNextSaveKeepsItCleared()
+        {
+            using (var t = new TestOwner())
+                Show(t, form =>
+                {
+                    F<TextBox>(form, "TextBoxMeetTitle").Text = "Spring Open";
+                    Click(form, "ButtonSaveAndSend");
+                    reply = "Yes";
+                    Click(form, "button1");
+                    Row(form, 0).Cells["LastName"].Value = "Jones";
+                    Click(form, "ButtonSaveAndSend");
+                    Assert.Equal("", SwimmingData.CurrentMeet.MeetTitle);
+                });
+        }
+
+        [Fact]
         public void AutoSwitch_SavedToTheHostConfigAndLoadedByTheNextWindow()
         {
             using (var t = new TestOwner())

@@ -112,6 +112,48 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
         }
 
         [Fact]
+        public void InsertRowOnAnEventWithNoTeamsShowsTheRow()
+        {
+            var empty = Event("Duet");
+            SynchroData.Events = new BindingList<SynchroEvent> { empty };
+            SynchroData.SynchroEventToTimerPairings = new int[4];
+            using (var t = new TestOwner())
+            using (var form = new Form_Synchro(t.Owner))
+            {
+                form.Show();
+                Application.DoEvents();
+                var grid = Ctl<DataGridView>(form, "dataGridView1");
+                RowMenu(grid, 0).Items["insertRowToolStripMenuItem"].PerformClick();
+                grid.Rows[0].Cells["LastName"].Value = "Sirens";
+                Click(form, "ButtonSaveAndSend");
+                Assert.Equal(new[] { "Sirens" }, empty.Select(x => x.TeamName));
+            }
+        }
+
+        [Fact]
+        public void DeleteEventShowsTheNextEventWithItsTeams()
+        {
+            var b = Event("Team Free", "Bears");
+            SynchroData.Events = new BindingList<SynchroEvent> { Event("Duet", "Aqua Club", "Mermaids"), b };
+            SynchroData.SynchroEventToTimerPairings = new int[4];
+            using (var t = new TestOwner())
+            using (var form = new Form_Synchro(t.Owner))
+            {
+                form.Show();
+                Application.DoEvents();
+                var list = Ctl<ListBox>(form, "listBox1");
+                list.SelectedIndex = 0;
+                list.ContextMenuStrip.Items["deleteEventToolStripMenuItem"].PerformClick();
+                Assert.Equal("Team Free", Ctl<TextBox>(form, "TextBoxEventTitle").Text);
+                Assert.Equal(new[] { "Bears" }, Names(form));
+                Assert.False(Ctl<Button>(form, "ButtonSaveAndSend").Enabled);
+                Ctl<TextBox>(form, "TextBoxEventTitle").Text = "Team Final";
+                Click(form, "ButtonSaveAndSend");
+                Assert.Equal(new[] { "Bears" }, b.Select(x => x.TeamName));
+            }
+        }
+
+        [Fact]
         public void PairingsFollowOpenPortsClearAndDeletedEvents()
         {
             SynchroData.Events = new BindingList<SynchroEvent> { Event("Solo Free"), Event("Team Free"), Event("Duet") };

@@ -166,6 +166,24 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
         }
 
         [Fact]
+        public void ResultsArrivingWhileTheWindowIsOpenAreShownAtOnce()
+        {
+            using (var pc = PtyLine.Create("COM72"))
+            using (var port = new MeetManagerComPort("COM72"))
+            using (SerialPump.Start((SerialPort)typeof(MeetManagerComPort).GetField("incPort", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(port)))
+            using (var form = new Form_Results { MeetManComPort = port })
+            {
+                port.SportWindows = new Dictionary<string, WeifenLuo.WinFormsUI.Docking.DockContent> { { "Results", form } };
+                form.Show();
+                pc.Write(Encoding.UTF8.GetBytes("RESULTS 1\r\nGirls 50 Free\r\nOfficial\r\n1\tSmith, Ann\t12\tSharks\t28.50\r\n"));
+                Until(() => SwimmingResults.Results.Title == "Girls 50 Free");
+                Until(() => false, 300);
+                Assert.Equal("Girls 50 Free", Ctl<Label>(form, "LabelTitle").Text);
+                Assert.Equal("28.50", Ctl<DataGridView>(form, "dataGridView1").Rows[0].Cells["ColumnTime"].Value);
+            }
+        }
+
+        [Fact]
         public void ResultsOptionsChangeTheScrollOrPageOrderAndTheNames()
         {
             lock (SwimmingResults.Results)
