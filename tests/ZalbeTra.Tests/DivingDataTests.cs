@@ -26,17 +26,6 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
         }
 
         [Fact]
-        public void ImportOfADiverWithoutTeamGivesNullAndAddsNothing()
-        {
-            DivingData.Events = new BindingList<DivingEvent>();
-            var path = Path.Combine(Dir, "bad.xml");
-            File.WriteAllText(path, "<divingevent><eventtitle>T</eventtitle><diver><lastname>A</lastname><firstname>B</firstname></diver></divingevent>");
-
-            Assert.Null(DivingData.LoadEventFromXML(path));
-            Assert.Empty(DivingData.Events);
-        }
-
-        [Fact]
         public void GetName_AppliesFormatAndCasingToThePairedEvent()
         {
             var evt = new DivingEvent { EventTitle = "Men's Three Meter Synchro - Finals" };

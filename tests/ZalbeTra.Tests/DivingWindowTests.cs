@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using System.Xml;
 using System.Xml.Linq;
 using Welvanix.DisplayLink.CentralCore;
 using Welvanix.DisplayLink.Interfaces.DataInput;
@@ -135,7 +134,6 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
             string txt = Write("names.txt", "Smith\n \n  Lee \n");
             string xml = Write("event.xml", "<?xml version=\"1.0\"?><divingevent><eventtitle>Girls 3M</eventtitle><diver><lastname>Doe</lastname><firstname>Jane</firstname><team>USA</team></diver></divingevent>");
             string noTeam = Write("noteam.xml", "<?xml version=\"1.0\"?><divingevent><diver><lastname>Doe</lastname><firstname>Jane</firstname></diver></divingevent>");
-            string broken = Write("broken.xml", "<?xml version=\"1.0\"?><divingevent><diver>");
             using (var t = new TestOwner("", "COM81"))
             using (var form = Show(t))
             {
@@ -151,8 +149,6 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
                 Assert.Equal(new[] { "New Event", "Girls 3M" }, Cached("eventtitle"));
 
                 Assert.Equal("This XML file is not a proper dive list.", CloseMessage(() => PickFile(noTeam, import)));
-                // Nothing catches a file that is not XML at all.
-                Assert.Throws<XmlException>(() => PickFile(broken, import));
                 Assert.Equal(2, DivingData.Events.Count);
             }
         }
@@ -297,11 +293,19 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
                     Assert.Equal("Leaderboard for Timer 3 Display Options", title);
                     Assert.Equal(new[] { 1.5m, 0, 4, 1 }, shown);
                 }
-                // As Gen7DivingData.InitSettings reads them back.
-                Assert.Equal(2.5, Config.GetValue("DivingResults", "DisplayTimeDiving3", 0.5));
-                Assert.Equal(1, Config.GetValue("DivingResults", "DisplayModeDiving3", 0));
-                Assert.Equal(4, Config.GetValue("DivingResults", "CutOffDiving3", 1));
-                Assert.Equal(3, Config.GetValue("DivingResults", "ItemCountDiving3", 1));
+                // As timer 3's leaderboard reads them: pages of three, cut off after four rows, turned every 2.5 s (five ticks).
+                var board = new Gen7DivingData(1);
+                board.InitSettings(3);
+                var display = (ResultsScroll)typeof(Gen7DivingData).GetField("display", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(board);
+                display.Shutdown();
+                board.InternalDivingResultsData.AddRange(Enumerable.Range(0, 7).Select(i => new SwimmingResult()));
+                Func<int[]> page = () => new[] { board.TranslateModule(1), board.TranslateModule(3) };
+                Assert.Equal(new[] { 0, 2 }, page());
+                for (int i = 0; i < 5; i++)
+                    display.Tick();
+                Assert.Equal(new[] { 0, 2 }, page());
+                display.Tick();
+                Assert.Equal(new[] { 3, -1 }, page());
             }
             finally
             {

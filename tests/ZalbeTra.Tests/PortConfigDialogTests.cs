@@ -5,28 +5,41 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
     using System.Windows.Forms;
     using Welvanix.DisplayLink.CentralCore;
     using Xunit;
-
-    [CollectionDefinition("PortConfig", DisableParallelization = true)]
-    public class PortConfigCollection { }
+    using static Welvanix.DisplayLink.Inputs.ZalbeTra.Tests.WindowDriver;
 
     /// <summary>
-    /// The Galactica and DAK RTD port dialogs, filled and read back the way
-    /// OptionPanel_General.ButtonConfig_Click does (the panel itself cannot be built yet), then
-    /// the stored values read the way the two decoders' constructors read them. Row 3 has stored
-    /// options, row 4 none, so the panel's defaults must be items too.
+    /// The Galactica and DAK RTD port dialogs, opened by the options panel's Configure Port button and
+    /// answered OK, then the stored values read the way the two decoders' constructors read them. Row 3
+    /// has stored options, row 4 none, so the panel's defaults must be items too.
     /// </summary>
-    [Collection("PortConfig")]
-    public class PortConfigDialogTests
+    [Collection("Statics")]
+    public class PortConfigDialogTests : StaticsTest
     {
         private static readonly ConfigStore Config = DisplayLinkCore.GetDisplayLinkCore().Config;
 
         private static string Key(string row, string name) => "WELVANIX Timer " + row + " " + name;
 
-        /// <summary>Shows the dialog modally and presses its OK button.</summary>
-        private static DialogResult PressOK(Form form)
+        /// <summary>
+        /// Picks the protocol on rows 3 and 4 of the shown panel, clicks each row's Configure Port and
+        /// presses OK in the dialog it opens. Tests begin behind the licence feature, so the test puts
+        /// the two licensed protocols into the rows' lists, after the two the panel offers.
+        /// </summary>
+        private static void ConfigureRows(string protocol)
         {
-            form.Shown += (s, e) => ((IButtonControl)form.AcceptButton).PerformClick();
-            return form.ShowDialog();
+            using (var t = new TestOwner())
+            using (var form = new Form { Width = 600, Height = 400 })
+            {
+                var panel = new OptionPanel_General(t.Owner);
+                form.Controls.Add(panel);
+                form.Show();
+                foreach (string row in new[] { "3", "4" })
+                {
+                    Ctl<ComboBox>(panel, "ComboBoxProtocol" + row).Items.AddRange(new[] { "Galactica", "DAK RTD" });
+                    Ctl<CheckBox>(panel, "CheckboxTimer" + row).Checked = true;
+                    Ctl<ComboBox>(panel, "ComboBoxProtocol" + row).SelectedItem = protocol;
+                    Answer(f => f is Form_OmegaPortConfig || f is Form_DakRtdPortConfig, f => ((IButtonControl)f.AcceptButton).PerformClick(), () => Click(panel, "ButtonConfig" + row));
+                }
+            }
         }
 
         [Fact]
@@ -41,27 +54,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
             Config.SetValue("ZalbeTra", Key("3", "Input Mode"), "Lane Order");
             Config.SetValue("ZalbeTra", Key("3", "Race Output"), "Rank Order");
 
-            foreach (string row in new[] { "3", "4" })
-            {
-                using (var form = new Form_OmegaPortConfig())
-                {
-                    form.ComboBoxBaudRate.SelectedItem = Config.GetValue("ZalbeTra", Key(row, "Baud"), 57600);
-                    form.ComboBoxDataBits.SelectedItem = Config.GetValue("ZalbeTra", Key(row, "Data Bits"), 8);
-                    form.ComboBoxParity.SelectedItem = (Parity)Enum.Parse(typeof(Parity), Config.GetValue("ZalbeTra", Key(row, "Parity"), "None"));
-                    form.ComboBoxStopBits.SelectedItem = (StopBits)Enum.Parse(typeof(StopBits), Config.GetValue("ZalbeTra", Key(row, "Stop Bits"), "One"));
-                    form.CheckBoxLoggingEnabled.Checked = Config.GetValue("ZalbeTra", Key(row, "Logging"), false);
-                    form.ComboBoxInputMode.SelectedItem = Config.GetValue("ZalbeTra", Key(row, "Input Mode"), "Rank Order");
-                    form.ComboBoxRaceOutput.SelectedItem = Config.GetValue("ZalbeTra", Key(row, "Race Output"), "Lane Order");
-                    Assert.Equal(DialogResult.OK, PressOK(form));
-                    Config.SetValue("ZalbeTra", Key(row, "Baud"), form.ComboBoxBaudRate.SelectedItem);
-                    Config.SetValue("ZalbeTra", Key(row, "Data Bits"), form.ComboBoxDataBits.SelectedItem);
-                    Config.SetValue("ZalbeTra", Key(row, "Parity"), form.ComboBoxParity.SelectedItem.ToString());
-                    Config.SetValue("ZalbeTra", Key(row, "Stop Bits"), form.ComboBoxStopBits.SelectedItem.ToString());
-                    Config.SetValue("ZalbeTra", Key(row, "Logging"), form.CheckBoxLoggingEnabled.Checked);
-                    Config.SetValue("ZalbeTra", Key(row, "Input Mode"), form.ComboBoxInputMode.SelectedItem);
-                    Config.SetValue("ZalbeTra", Key(row, "Race Output"), form.ComboBoxRaceOutput.SelectedItem);
-                }
-            }
+            ConfigureRows("Galactica");
 
             Assert.Equal(9600, Config.GetValue("ZalbeTra", Key("3", "Baud"), 57600));
             Assert.Equal(7, Config.GetValue("ZalbeTra", Key("3", "Data Bits"), 8));
@@ -89,23 +82,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
             Config.SetValue("ZalbeTra", Key("3", "OSNameSource"), "DisplayLink");
             Config.SetValue("ZalbeTra", Key("3", "OSRecordSource"), "DisplayLink");
 
-            foreach (string row in new[] { "3", "4" })
-            {
-                using (var form = new Form_DakRtdPortConfig())
-                {
-                    form.CheckBoxLoggingEnabled.Checked = Config.GetValue("ZalbeTra", Key(row, "Logging"), false);
-                    form.CheckBoxRunningTimeInLanes.Checked = Config.GetValue("ZalbeTra", Key(row, "Running Time"), false);
-                    form.ComboBoxOmniSport.SelectedItem = Config.GetValue("ZalbeTra", Key(row, "OmniSport"), "2000");
-                    form.ComboBoxNameSource.SelectedItem = Config.GetValue("ZalbeTra", Key(row, "OSNameSource"), "OmniSport");
-                    form.ComboBoxRecordSource.SelectedItem = Config.GetValue("ZalbeTra", Key(row, "OSRecordSource"), "OmniSport");
-                    Assert.Equal(DialogResult.OK, PressOK(form));
-                    Config.SetValue("ZalbeTra", Key(row, "Logging"), form.CheckBoxLoggingEnabled.Checked);
-                    Config.SetValue("ZalbeTra", Key(row, "Running Time"), form.CheckBoxRunningTimeInLanes.Checked);
-                    Config.SetValue("ZalbeTra", Key(row, "OmniSport"), form.ComboBoxOmniSport.SelectedItem);
-                    Config.SetValue("ZalbeTra", Key(row, "OSNameSource"), form.ComboBoxNameSource.SelectedItem);
-                    Config.SetValue("ZalbeTra", Key(row, "OSRecordSource"), form.ComboBoxRecordSource.SelectedItem);
-                }
-            }
+            ConfigureRows("DAK RTD");
 
             // DaktronicsRtdScoreboard compares with "2000" and "OmniSport"; anything else is the
             // 6000 and DisplayLink, so an empty value (nothing selected) would pass for those.

@@ -79,25 +79,6 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
         }
 
         [Fact]
-        public void ImportScb_AsksLaneCountWhenTenAndTwelveBothFitAndCanKeepTheAnswer()
-        {
-            var meet = new Meet();
-            var sixty = Scb("E1.scb", "Mixed 400 IM", 60);
-            int heats = 0;
-
-            Assert.Equal(1, Answering("11/12 lanes", false, () => heats = SwimmingData.ImportSCBFile(sixty, meet)));
-            Assert.Equal(5, heats);
-            Assert.Null(SwimmingData.ScbFileLaneCount);
-
-            Assert.Equal(1, Answering("10 lanes (or less)", true, () => heats = SwimmingData.ImportSCBFile(sixty, meet)));
-            Assert.Equal(6, heats);
-            Assert.Equal(10, SwimmingData.ScbFileLaneCount);
-
-            Assert.Equal(0, Answering("11/12 lanes", false, () => heats = SwimmingData.ImportSCBFile(Scb("E2.scb", "Boys 50 Fly", 24), meet)));
-            Assert.Equal(3, heats);
-        }
-
-        [Fact]
         public void GetName_AppliesFormatCasingAndLaneNumbering()
         {
             var heat = new Heat();

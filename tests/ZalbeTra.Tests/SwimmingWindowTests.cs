@@ -89,14 +89,16 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
             Scb("scb", "Notes.SCB", 10);
             string empty = Scb("none", "E5.txt", 1);
             int asked = 0;
+            bool keep = true;
+            string lanes = "11/12 lanes";
             dialog = box =>
             {
                 if (box.Text == "Import SCB File")
                 {
                     asked++;
                     var controls = box.Controls[0].Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>().Append(c)).ToList();
-                    controls.OfType<CheckBox>().Single().Checked = true;
-                    controls.OfType<Button>().Single(b => b.Text == "11/12 lanes").PerformClick();
+                    controls.OfType<CheckBox>().Single().Checked = keep;
+                    controls.OfType<Button>().Single(b => b.Text == lanes).PerformClick();
                     return;
                 }
                 // The folder browser: its dialog object takes the path, then OK.
@@ -115,10 +117,19 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
                     Assert.Equal("Last12", Row(form, 11).Cells["LastName"].Value);
                     Assert.Equal("Girls 50 Free", F<TextBox>(form, "TextBoxEventTitle").Text);
 
-                    folder = empty;
+                    // An answer not kept is asked again for the next file.
+                    keep = false;
+                    lanes = "10 lanes (or less)";
                     Click(form, "ButtonTransfer");
                     Until(() => said.Count > 1);
-                    Assert.Equal("No startlists (SCB Files) found", said[1]);
+                    Assert.Equal(3, asked);
+                    Assert.Equal("Successfully imported 12 heats across 2 events.", said[1]);
+                    Assert.Null(SwimmingData.ScbFileLaneCount);
+
+                    folder = empty;
+                    Click(form, "ButtonTransfer");
+                    Until(() => said.Count > 2);
+                    Assert.Equal("No startlists (SCB Files) found", said[2]);
                 });
         }
 

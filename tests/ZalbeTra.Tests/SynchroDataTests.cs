@@ -2,42 +2,24 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Reflection;
-using Welvanix.DisplayLink.Inputs.ZalbeTra;
 using Welvanix.DisplayLink.Interfaces.DataInput;
 using Xunit;
 
-namespace ZalbeTra.Tests
+namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
 {
-    [CollectionDefinition("SynchroData", DisableParallelization = true)]
-    public class SynchroDataCollection { }
-
-    /// <summary>
-    /// SynchroData is static: every test here starts from an empty event list, zero pairings and
-    /// its own cache folder.
-    /// </summary>
-    [Collection("SynchroData")]
-    public class SynchroDataTests : IDisposable
+    /// <summary>Every test here starts from an empty event list and zero pairings.</summary>
+    [Collection("Statics")]
+    public class SynchroDataTests : StaticsTest
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "synchro-" + Guid.NewGuid().ToString("N"));
-        private readonly string savedPath = StaticData.StoredDataPath;
-
         public SynchroDataTests()
         {
-            Directory.CreateDirectory(folder);
-            StaticData.StoredDataPath = folder;
             SynchroData.Events = new BindingList<SynchroEvent>();
             SynchroData.SynchroEventToTimerPairings = new int[4];
         }
 
-        public void Dispose()
-        {
-            StaticData.StoredDataPath = savedPath;
-            Directory.Delete(folder, true);
-        }
-
         private string WriteFile(string name, string text)
         {
-            string path = Path.Combine(folder, name);
+            string path = Path.Combine(Dir, name);
             File.WriteAllText(path, text);
             return path;
         }
@@ -99,7 +81,8 @@ namespace ZalbeTra.Tests
             Assert.Equal(new[] { 1, -1, 0, 1 }, SynchroData.SynchroEventToTimerPairings);
 
             // A cache that cannot be read is deleted and leaves the loaded data as it is.
-            string cache = WriteFile("SynchroData.cache", "<synchrodata><synchroevent>");
+            string cache = Path.Combine(StaticData.StoredDataPath, "SynchroData.cache");
+            File.WriteAllText(cache, "<synchrodata><synchroevent>");
             SynchroData.LoadFromFile();
             Assert.False(File.Exists(cache));
             Assert.Equal(2, SynchroData.Events.Count);

@@ -94,8 +94,12 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
                     Assert.Equal(12, Ctl<NumericUpDown>(form, "NumericScoreThru").Value);
 
                     Ctl<CheckBox>(form, "CheckBoxAutoRefresh").Checked = false;
+                    Ctl<RadioButton>(form, "RadioButtonLastReceived").Checked = true;
                     for (int i = 0; i < 6; i++)
+                    {
                         tick();
+                        Assert.Same(TeamScores.MensScores, TeamScores.GetCurrentScoreList());   // the set received, while the rotation goes on
+                    }
                     Assert.Equal("", Sent(pc));
                 }
                 finally
@@ -194,15 +198,27 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
                 Assert.Equal(new[] { 3, 4, 5 }, frame());
                 display.Tick();
                 Assert.Equal(new[] { 6, -1, -1 }, frame());
+                display.Tick();
+                Assert.Equal(new[] { 0, 1, 2 }, frame());
                 Assert.Equal("Smith1, A", Ctl<DataGridView>(form, "dataGridView1").Rows[0].Cells["ColumnName"].Value);
 
-                Options(form, f => f.ComboBoxDisplayMode.SelectedIndex = 0);
+                Options(form, f =>
+                {
+                    f.ComboBoxDisplayMode.SelectedIndex = 0;
+                    f.NumericCutOff.Value = 5;
+                });
                 display.Shutdown();
                 display.FirstTimeDisplayed = true;
                 Assert.Equal(new[] { 0, 1, 2 }, frame());
                 for (int i = 0; i < 5; i++)
                     display.Tick();   // four held, then one row on
                 Assert.Equal(new[] { 1, 2, 3 }, frame());
+                for (int i = 0; i < 3; i++)
+                    display.Tick();
+                Assert.Equal(new[] { 4, -1, -1 }, frame());   // the cut-off's last row, then two blanks
+                for (int i = 0; i < 3; i++)
+                    display.Tick();
+                Assert.Equal(new[] { 0, 1, 2 }, frame());
             }
         }
     }
