@@ -108,6 +108,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             try
             {
                 incPort.Open();
+                PortOpen = true;
                 return true;
             }
             catch
@@ -118,6 +119,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 
         public bool ClosePort()
         {
+            PortOpen = false;
             try
             {
                 incPort.Close();
@@ -373,6 +375,11 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             {
                 return;
             }
+            catch (InvalidOperationException)
+            {
+                // The port was closed after the event was raised.
+                return;
+            }
 
             // If nothing new, no need to do anything.
             if (count <= 0 || count > Int32.MaxValue - 100)
@@ -386,7 +393,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             {
                 // Shuffle data from inbound buffer to temp since
                 // we can only read from buffer once.
-                incPort.Read(temp, 0, temp.Length);
+                Array.Resize(ref temp, incPort.Read(temp, 0, temp.Length));
                 for (int i = 0; i < temp.Length; i++)
                 {
                     bool inBuff = false;

@@ -146,6 +146,15 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
         }
 
         [Fact]
+        public void DataEventAfterClosingIsIgnored()
+        {
+            // The driver can still deliver an event that was raised before the port was closed.
+            using var t = new Timer();
+            t.Scbd.ClosePort();
+            typeof(ColoradoStandardScoreboard).GetMethod("DataRcvd", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(t.Scbd, new object[] { null, null });
+        }
+
+        [Fact]
         public void LanesTenToTwelve()
         {
             using var t = new Timer().Feed("AA 05 BC 04 BA 03");
