@@ -29,8 +29,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 
         /// <summary>
         /// Byte 0x7F marks that the next byte needs its high bit set, so "7F 43" decodes as 0xC3.
-        /// If 0x7F is the last byte in range, reading the next byte can go past the requested
-        /// length.
+        /// A 0x7F that is the last byte in range has no byte to mark and is dropped.
         /// </summary>
         public static string SubStringUTF8(this IList<byte> ls, int startIndex, int length)
         {
@@ -48,6 +47,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 {
                     //delete character - We should get another byte with the next
                     i++;
+                    if (i >= startIndex + length) break;
                     currentByte = (char)(ls[i] | 0x80); //MSB needs to be set
                 }
 

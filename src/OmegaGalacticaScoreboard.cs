@@ -317,6 +317,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             try
             {
                 _gPort.Open();
+                PortOpen = true;
                 return true;
             }
             catch
@@ -327,6 +328,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 
         public bool ClosePort()
         {
+            PortOpen = false;
             try
             {
                 _gPort.Close();
@@ -365,9 +367,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                         else
                         {
                             int lane;
-                            // lane < Count leaves out the last lane (10). That lane then returns
-                            // empty in rank order.
-                            if ((int.TryParse(_laneNumbers[moduleNumber - 1], out lane)) && (lane > 0) && (lane < _athleteNames.Count))
+                            if ((int.TryParse(_laneNumbers[moduleNumber - 1], out lane)) && (lane > 0) && (lane <= _athleteNames.Count))
                             {
                                 return _athleteNames[lane - 1];
                             }
@@ -385,7 +385,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                         else
                         {
                             int lane;
-                            if ((int.TryParse(_laneNumbers[moduleNumber - 1], out lane)) && (lane > 0) && (lane < _athleteTeams.Count))
+                            if ((int.TryParse(_laneNumbers[moduleNumber - 1], out lane)) && (lane > 0) && (lane <= _athleteTeams.Count))
                             {
                                 return _athleteTeams[lane - 1];
                             }
@@ -413,9 +413,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                         }
 
                     case "RTG": //Record Tag
-                        // Bound is Count, not Count-1, so with three tags modules 1–2 are served
-                        // and module 3 returns empty. A module of 0 throws.
-                        if ((moduleNumber < _recordTags.Count))
+                        if ((moduleNumber > 0) && (moduleNumber <= _recordTags.Count))
                         {
                             if (_recordTags[moduleNumber - 1] != string.Empty)
                             {
@@ -522,7 +520,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             // throw.
             if (!_gPort.IsOpen) return;
             var buffer = new byte[_gPort.BytesToRead];
-            _gPort.Read(buffer, 0, buffer.Length);
+            Array.Resize(ref buffer, _gPort.Read(buffer, 0, buffer.Length));
 
             for (int i = 0; i < buffer.Length; i++)
             {
@@ -621,9 +619,9 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                                 //running timer
                                 _currentRunningTime = packet.SubString(9, 12);
                                 // Until a reaction time has arrived, a running-time packet blanks
-                                // the lane last written from line 0, which clears the previous
-                                // leader's result at the start.
-                                if (!GotStartReaction)
+                                // the lane last written from line 0, if any, which clears the
+                                // previous leader's result at the start.
+                                if (!GotStartReaction && _laneLastWrittenFromWhichLine[0] >= 0)
                                 {
                                     var lineToWriteTo = _laneLastWrittenFromWhichLine[0];
                                     _placeNumber[lineToWriteTo] = string.Empty;
