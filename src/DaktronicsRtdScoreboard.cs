@@ -27,7 +27,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 	{
 		private byte[] _incomingData = new byte[4096];
 		private readonly SerialPort _gPort = new SerialPort();
-		private readonly UTF8Encoding _enc = new UTF8Encoding();
+		private readonly Encoding _enc = Encoding.GetEncoding(28591);
 
 		const int SOH = 0x01;
 		const int STX = 0x02;
@@ -97,6 +97,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 				{
 					_gPort?.Close();
 					_gPort?.Dispose();
+					_textLog?.Close();
 				}
 
 				_isDisposed = true;
@@ -134,6 +135,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 			try
 			{
 				_gPort.Open();
+				PortOpen = true;
 				return true;
 			}
 			catch
@@ -148,6 +150,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 		/// <returns></returns>
 		public bool ClosePort()
 		{
+			PortOpen = false;
 			try
 			{
 				_gPort.Close();
@@ -903,8 +906,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 			int offsetDataNumeric = int.Parse(offsetData.Substring(offsetData.Length - 4, 4));
 			string data = match.Groups["Data"].Value;
 
-			// The data is re-encoded as UTF-8, so any byte of 0x80 or above that was added to the
-			// packet as a char grows to two bytes here and shifts the later fields.
+			// Each char of the data holds one received byte; Latin-1 turns it back into that byte.
 			byte[] outputBytes = _enc.GetBytes(data);
 
 			// Parse checksum
@@ -1032,14 +1034,14 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 		/// <param name="e"></param>
 		private void _gPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
 		{
-			// The buffer size is read before the IsOpen check, and Read may return fewer bytes
-			// than asked. Any unfilled tail stays zero, and zero bytes are ignored outside a
-			// packet.
-			byte[] incomingData = new byte[_gPort.BytesToRead];
+			// The port can be closed between the event being raised and handled, so the buffer
+			// size is read only while it is open. Read may return fewer bytes than asked, and the
+			// buffer is cut to those.
+			byte[] incomingData = new byte[_gPort.IsOpen ? _gPort.BytesToRead : 0];
 
 			if (_gPort.IsOpen)
 			{
-				_gPort.Read(incomingData, 0, incomingData.Length);
+				Array.Resize(ref incomingData, _gPort.Read(incomingData, 0, incomingData.Length));
 
 				for (int i = 0; i < incomingData.Length; ++i)
 				{

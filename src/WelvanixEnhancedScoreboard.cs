@@ -239,6 +239,7 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
         }
         try
         {
+            PortOpen = true;
             return true;
         }
         catch (Exception)
@@ -249,6 +250,7 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
 
     public bool ClosePort()
     {
+        PortOpen = false;
         try
         {
             incPort.Close();
@@ -456,7 +458,7 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                         switch (code)
                         {
                             case "SCBD_SW_HIDDEN_SPORT":
-                                var sport = CurrentSport[0];
+                                var sport = CurrentSport[offset];
                                 return sport.ToString();
 
                             case "SCBD_DV_HIDDEN_SHOW_SCORES":
@@ -519,25 +521,25 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                                 var separator = code.Contains("SLASH") ? "/" : " of ";
                                 // The round is left-padded to two characters, so round 3 of 8
                                 // reads " 3 of 8".
-                                var round = GetDigits(offset, 11, 4, 2, -1, -1).PadLeft(2);
+                                var round = GetDigits(offset, 11, 4, 2, -1, -1);
                                 var roundCount = GetDigits(offset, 26, 8, 2, -1, -1);
                                 if (string.IsNullOrEmpty(round) || string.IsNullOrEmpty(roundCount))
                                 {
                                     return string.Empty;
                                 }
-                                return round + separator + roundCount;
+                                return round.PadLeft(2) + separator + roundCount;
                             }
                         case "SCBD_DV_DVR_XofY":
                         case "SCBD_DV_SLASH_DVR_XofY":
                             {
                                 var separator = code.Contains("SLASH") ? "/" : " of ";
-                                var diver = GetDigits(offset, 12, 1, 2, -1, -1).PadLeft(2);
+                                var diver = GetDigits(offset, 12, 1, 2, -1, -1);
                                 var diverCount = GetDigits(offset, 26, 5, 3, -1, -1);
                                 if (string.IsNullOrEmpty(diver) || string.IsNullOrEmpty(diverCount))
                                 {
                                     return string.Empty;
                                 }
-                                return diver + separator + diverCount;
+                                return diver.PadLeft(2) + separator + diverCount;
                             }
                         case "SCBD_DV_PLT":
                             {
@@ -1006,12 +1008,12 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
     /// </summary>
     private void DataRcvd(object sender, SerialDataReceivedEventArgs e)
     {
-        var buffer = new byte[incPort.BytesToRead];
         if (!incPort.IsOpen)
         {
             return;
         }
-        incPort.Read(buffer, 0, buffer.Length);
+        var buffer = new byte[incPort.BytesToRead];
+        Array.Resize(ref buffer, incPort.Read(buffer, 0, buffer.Length));
         for (var i = 0; i < buffer.Length; i++)
         {
             var inc = buffer[i];

@@ -47,6 +47,7 @@ namespace LanviTia.SynchroMM.Applications.StaticClasses
                 }
                 if (myFtdiDevice.GetCOMPort(out string com) != FTDI.FT_STATUS.FT_OK)
                 {
+                    myFtdiDevice.Close();
                     return null;
                 }
                 myFtdiDevice.Close();
@@ -104,6 +105,7 @@ namespace LanviTia.SynchroMM.Applications.StaticClasses
                     {
                         // One failed COM lookup discards every port already collected and returns
                         // null for the whole call.
+                        myFtdiDevice.Close();
                         return null;
                     }
 
