@@ -10,7 +10,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
     {
         /// <summary>
         /// The sort settings are not serialized, so a deserialized list comes back with no sort
-        /// property and IsSortedCore returns true.
+        /// property and IsSortedCore returns false.
         /// </summary>
         [NonSerialized]
         protected ListSortDirection sortDirection;
@@ -28,14 +28,13 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             get
             {
                 // Compares neighbouring items with the same null ordering as ApplySortCore. A pair
-                // that compares equal counts as out of order, so a list with duplicate values
-                // reports as not sorted.
+                // that compares equal is in order, so duplicate values may stand side by side.
                 for (int n = 0; n < Items.Count - 1; n++)
                 {
                     T lhs = Items[n];
                     T rhs = Items[n + 1];
 
-                    // With no sort property set, no pair is checked and the list reports as
+                    // With no sort property set, no pair is checked and the list reports as not
                     // sorted.
                     PropertyDescriptor propertyDesc = SortPropertyCore;
                     if (propertyDesc != null)
@@ -44,12 +43,11 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                         object rhsVal = (rhs == null) ? null : propertyDesc.GetValue(rhs);
 
                         int rc;
-                        // A null item or null value ranks before everything, so two nulls give -1
-                        // both ways. That breaks symmetry for List.Sort when there are several
-                        // nulls.
+                        // A null item or null value ranks before everything else; two nulls are
+                        // equal.
                         if (lhsVal == null)
                         {
-                            rc = -1;
+                            rc = (rhsVal == null) ? 0 : -1;
                         }
                         else if (rhsVal == null)
                         {
@@ -65,13 +63,13 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                             rc = -rc;
                         }
 
-                        if (rc >= 0)
+                        if (rc > 0)
                         {
                             return false;
                         }
                     }
                 }
-                return true;
+                return SortPropertyCore != null;
             }
         }
 
@@ -92,8 +90,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         }
 
         /// <summary>
-        /// Sorts the backing List&lt;T&gt; in place without raising ListChanged, so bound controls
-        /// are not told the order has changed.
+        /// Sorts the backing List&lt;T&gt; in place, then raises ListChanged (Reset) so bound
+        /// controls show the new order.
         /// </summary>
         protected override void ApplySortCore(PropertyDescriptor prop, ListSortDirection direction)
         {
@@ -110,7 +108,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                     int rc;
                     if (lhsVal == null)
                     {
-                        rc = -1;
+                        rc = (rhsVal == null) ? 0 : -1;
                     }
                     else if (rhsVal == null)
                     {
@@ -131,6 +129,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 
                 return 0;
             });
+            OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
         }
 
         /// <summary>

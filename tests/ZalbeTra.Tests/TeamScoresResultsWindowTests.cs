@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO.Ports;
 using System.Linq;
 using System.Reflection;
@@ -135,6 +136,27 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
             Assert.Equal(0, TeamScores.TranslateModule(1, shown));
             Assert.Equal("312.25", shown[0].Score.ToString("###.##"));
             Assert.Equal(2, shown.Count);
+        }
+
+        [Fact]
+        public void ClickOnTheNameHeadingSortsTheGridTeamsWithNoNameFirst()
+        {
+            TeamScores.LoadFromFile();
+            // Over 16 teams, so that the sort partitions; two in three have no name.
+            for (int i = 0; i < 20; i++)
+                TeamScores.CombinedScores.Add(new TeamData { Name = i % 3 == 2 ? "Team " + (char)('Z' - i) : null });
+            using (var form = new Form_TeamScores())
+            {
+                form.Show();
+                Ctl<ComboBox>(form, "ComboBoxEditSet").SelectedIndex = (int)TeamScoreType.Combined;
+                var grid = Ctl<DataGridView>(form, "dataGridView1");
+                int resets = 0;
+                TeamScores.Scores.ListChanged += (s, e) => resets += e.ListChangedType == ListChangedType.Reset ? 1 : 0;
+                grid.Sort(grid.Columns["ColumnName"], ListSortDirection.Ascending);   // as a click on the heading does
+                Assert.Equal(Enumerable.Repeat<string>(null, 14).Concat(TeamScores.CombinedScores.Select(t => t.Name).Where(n => n != null).OrderBy(n => n)),
+                    grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["ColumnName"].Value as string));
+                Assert.Equal(1, resets);   // views bound to the list are told of the new order
+            }
         }
 
         [Fact]
