@@ -37,6 +37,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             return MemberwiseClone();
         }
 
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
         private void NotifyPropertyChanged(string name)
         {

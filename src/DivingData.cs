@@ -234,7 +234,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             var diveEvent = Events[slot];
             if (diveEvent != null)
             {
-                title = diveEvent.EventTitle;
+                title = diveEvent.EventTitle ?? string.Empty;
             }
 
             if (useShort)

@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.IO;
+using Welvanix.DisplayLink.Interfaces.DataInput;
 using Xunit;
 
 namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
@@ -49,6 +50,15 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
             Assert.Equal("", DivingData.GetName(1, 0));
             Assert.Equal("", DivingData.GetName(4, 0));
             Assert.Equal("M 3m Sync-Fin", DivingData.GetEventTitle(0, true));
+        }
+
+        [Fact]
+        public void EventCachedWithoutATitleHasAnEmptyShortTitle()
+        {
+            Directory.CreateDirectory(StaticData.StoredDataPath);
+            File.WriteAllText(Path.Combine(StaticData.StoredDataPath, "DivingData.cache"), "<divingdata><divingevent><diver><lastname>Lee</lastname></diver></divingevent></divingdata>");
+            DivingData.LoadFromFile();
+            Assert.Equal("", DivingData.GetEventTitle(0, true));
         }
     }
 
