@@ -128,8 +128,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 
         void shadowDiverList_ListChanged(object sender, ListChangedEventArgs e)
         {
-            //deletion and insertion arent real edits, presumably edit:)
-            if (e.ListChangedType == ListChangedType.ItemChanged)
+            //cell edits and rows deleted in the grid mark a change; Insert Row marks its own
+            if (e.ListChangedType == ListChangedType.ItemChanged || e.ListChangedType == ListChangedType.ItemDeleted)
             {
                 SomethingChanged = true;
                 LabelDiverCount.Text = string.Format("Divers In Event: {0}", shadowDiverList.Count);
@@ -186,8 +186,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 
                 //copy data from memory to shadow list
                 currentEvent = listBox1.SelectedItem as DivingEvent;
-                // Assigning the title raises TextBoxEventTitle_TextChanged, so selecting an event
-                // sets SomethingChanged whenever the text differs.
+                // Assigning the title raises TextBoxEventTitle_TextChanged, which sets
+                // SomethingChanged; it is cleared once the event is loaded.
                 TextBoxEventTitle.Text = currentEvent.EventTitle;
 
                 // Clear and Add raise Reset and ItemAdded, not ItemChanged, so reloading the
@@ -201,6 +201,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 TextBoxEventTitle.Focus();
 
                 LabelDiverCount.Text = string.Format("Divers In Event: {0}", shadowDiverList.Count);
+                SomethingChanged = false;
             }
             else
             {
@@ -243,11 +244,14 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             string n = s.Substring(0, s.IndexOf('('));
             string ex = s.Substring(s.IndexOf('('));
 
-            e.Graphics.DrawString(n, e.Font, new SolidBrush(e.ForeColor), e.Bounds);
+            using (SolidBrush brush = new SolidBrush(e.ForeColor))
+            using (StringFormat sf = new StringFormat())
+            {
+                e.Graphics.DrawString(n, e.Font, brush, e.Bounds);
 
-            StringFormat sf = new StringFormat();
-            sf.Alignment = StringAlignment.Far;
-            e.Graphics.DrawString(ex, e.Font, new SolidBrush(e.ForeColor), e.Bounds, sf);
+                sf.Alignment = StringAlignment.Far;
+                e.Graphics.DrawString(ex, e.Font, brush, e.Bounds, sf);
+            }
         }
 
         private void deleteRowToolStripMenuItem_Click(object sender, EventArgs e)

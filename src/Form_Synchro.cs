@@ -104,6 +104,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 dataGridView1.DataSource = shadowSynchroTeams;
                 TextBoxEventTitle.Focus();
                 LabelTeamCount.Text = string.Format ("Teams In Event: {0}", shadowSynchroTeams.Count);
+                // Setting the title above marked a change; the event is loaded as stored.
+                SomethingChanged = false;
             }
             else
             {
@@ -123,9 +125,9 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 
         private void shadowSynchroTeams_ListChanged(object sender, ListChangedEventArgs e)
         {
-            // Only in-place cell edits are handled here. Row insert and delete, and Clear List,
-            // set SomethingChanged themselves.
-            if (e.ListChangedType == ListChangedType.ItemChanged)
+            // In-place cell edits and rows deleted in the grid are handled here. Row insert, the
+            // menu's Delete Row, and Clear List set SomethingChanged themselves.
+            if (e.ListChangedType == ListChangedType.ItemChanged || e.ListChangedType == ListChangedType.ItemDeleted)
             {
                 SomethingChanged = true;
                 LabelTeamCount.Text = string.Format("Teams In Event: {0}", shadowSynchroTeams.Count);

@@ -103,6 +103,11 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
                 Click(form, "ButtonRevert");
                 Assert.Equal(new[] { "Smith", "Jones" }, Column(form, 0));
                 Assert.False(save.Enabled);
+                grid.Rows[1].Selected = true;
+                Press(grid, Keys.Delete);   // a row deleted with the keyboard can be saved
+                Assert.Equal(new[] { "Smith" }, Column(form, 0));
+                Assert.True(save.Enabled);
+                Click(form, "ButtonRevert");
 
                 RowMenu(form, 0, "deleteRowToolStripMenuItem");
                 Ctl<TextBox>(form, "TextBoxEventTitle").Text = "Girls 1M Final";

@@ -83,6 +83,12 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
                 Click(form, "ButtonRevert");
                 Assert.Equal(new[] { "Aqua Club", "Mermaids" }, Names(form));
                 Assert.False(save.Enabled);
+                // Deleting a selected row with the Delete key is an edit too.
+                grid.Rows[1].Selected = true;
+                Press(grid, Keys.Delete);
+                Assert.Equal(new[] { "Aqua Club" }, Names(form));
+                Assert.True(save.Enabled);
+                Click(form, "ButtonRevert");
 
                 grid.Rows[1].Cells["LastName"].Value = "Sirens";
                 Assert.True(save.Enabled);

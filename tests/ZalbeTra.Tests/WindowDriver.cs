@@ -68,6 +68,10 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
             return e.ContextMenuStrip;
         }
 
+        /// <summary>Presses key in the grid, as its own keyboard handling takes the key.</summary>
+        internal static void Press(DataGridView grid, Keys key) =>
+            typeof(DataGridView).GetMethod("ProcessDataGridViewKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new KeyEventArgs(key) });
+
         /// <summary>Lets the window run (DoEvents) until done, or until ms have passed.</summary>
         internal static void Until(Func<bool> done, int ms = 8000)
         {
