@@ -153,6 +153,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             // The handler ignores sender and e. Calling it directly makes the title box and shadow
             // list load the new event.
             listBox1_SelectedIndexChanged(null, null);
+            // The new event is not saved yet.
+            SomethingChanged = true;
 
             fillPairingCombos();
         }

@@ -44,6 +44,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             // Runs the selection handler directly so the title box and grid load the new event
             // now.
             listBox1_SelectedIndexChanged(null, null);
+            // The new event is not saved yet.
+            SomethingChanged = true;
 
             fillPairingCombos();
         }

@@ -70,6 +70,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
                 Assert.Equal(new[] { "Girls 1M", "Boys 3M", "New Event" }, DivingData.Events.Select(e => e.EventTitle));
                 Assert.Equal("New Event", Ctl<TextBox>(form, "TextBoxEventTitle").Text);
                 Assert.Empty(Column(form, 0));
+                Assert.True(Ctl<Button>(form, "ButtonSaveAndSend").Enabled);   // the new event is not saved yet
                 Assert.Equal(3, Titles(form, "ComboBoxPairing1").Length);
 
                 Ctl<ListBox>(form, "listBox1").SelectedIndex = 0;
