@@ -75,7 +75,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         /// One timer tick, as in TeamScores: the offset moves once every display time, only when
         /// more rows may show than fit in one frame. Scrolling holds for the pause set on first
         /// display and wraps after BLANK_LINES blank positions; paging wraps after the last page.
-        /// The wrap also catches an offset left beyond the end by a list that shrank.
+        /// The wrap also catches an offset left beyond the end by a list that shrank, and a list
+        /// that now fits in one frame goes back to its first row.
         /// </summary>
         internal void Tick()
         {
@@ -94,6 +95,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                     else if (++currentOffset >= Math.Ceiling(ShownRows(count) / (double)_itemsPerFrame))
                         currentOffset = 0;
                 }
+                else
+                    currentOffset = 0;
                 timerCount = 1;
             }
             else

@@ -376,7 +376,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 if (_displayMode == 0)
                 {
                     // Scrolling happens only when more teams are allowed than fit in one frame;
-                    // otherwise everything fits and the offset stays.
+                    // otherwise everything fits and the offset goes back to the first team.
                     if ((_cutoff <= 0 || _cutoff > _scoresPerFrame) && sourceList.Count > _scoresPerFrame)
                     {
                         // TranslateModule sets teamScorePause on first display, which holds the
@@ -391,13 +391,15 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                                 // Wrapping at cutoff plus BLANK_LINES leaves two blank positions
                                 // after the last team. With 5 teams and no cutoff, the offset runs
                                 // 0 to 6.
-                                if (currentScoreOffset == _cutoff + BLANK_LINES)
+                                if (currentScoreOffset >= _cutoff + BLANK_LINES)
                                     currentScoreOffset = 0;
                             }
-                            else if (currentScoreOffset == sourceList.Count + BLANK_LINES)
+                            else if (currentScoreOffset >= sourceList.Count + BLANK_LINES)
                                 currentScoreOffset = 0;
                         }
                     }
+                    else
+                        currentScoreOffset = 0;
                 }
                 else
                 {
@@ -411,12 +413,14 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 
                         if (_cutoff > 0 && _cutoff <= sourceList.Count)
                         {
-                            if (currentScoreOffset == countTillReset)
+                            if (currentScoreOffset >= countTillReset)
                                 currentScoreOffset = 0;
                         }
-                        else if (currentScoreOffset == countTillReset)
+                        else if (currentScoreOffset >= countTillReset)
                             currentScoreOffset = 0;
                     }
+                    else
+                        currentScoreOffset = 0;
                 }
                 // Reset to 1 for the same reason as timerCountRotate.
                 timerCount = 1;

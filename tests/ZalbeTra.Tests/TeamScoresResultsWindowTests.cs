@@ -180,6 +180,48 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
         }
 
         [Fact]
+        public void PagingStartsAgainWhenTheListShrinksUnderThePageShown()
+        {
+            TeamScores.LoadFromFile();
+            TeamScoreData shown = TeamScores.CombinedScores;
+            for (int i = 1; i <= 7; i++)
+                shown.Add(Team("Team" + i, i));
+            var timer = (System.Timers.Timer)typeof(TeamScores).GetField("displayTimer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            MethodInfo elapsed = typeof(TeamScores).GetMethod("displayTimer_Elapsed", BindingFlags.NonPublic | BindingFlags.Static);
+            Action tick = () => elapsed.Invoke(null, new object[] { null, null });
+            Config.SetValue("TeamScores", "DisplayTime", 0.5);   // as the window's Display Options writes them
+            Config.SetValue("TeamScores", "DisplayMode", 1);
+            Config.SetValue("TeamScores", "CutOff", 0);
+            Config.SetValue("TeamScores", "ItemCount", 3);
+            TeamScores.InitSettings();
+            timer.Enabled = false;
+            System.Threading.Thread.Sleep(600);   // a tick under way ends
+            try
+            {
+                tick();   // after one tick, every tick advances
+                TeamScores.FirstTimeDisplayed = true;
+                Assert.Equal(0, TeamScores.TranslateModule(1, shown));
+                tick();
+                tick();
+                Assert.Equal(6, TeamScores.TranslateModule(1, shown));   // the third page
+                while (shown.Count > 4)
+                    shown.RemoveAt(4);   // two pages now
+                tick();
+                Assert.Equal(0, TeamScores.TranslateModule(1, shown));
+                tick();
+                Assert.Equal(3, TeamScores.TranslateModule(1, shown));
+                while (shown.Count > 2)
+                    shown.RemoveAt(2);   // one page now
+                tick();
+                Assert.Equal(0, TeamScores.TranslateModule(1, shown));
+            }
+            finally
+            {
+                timer.Enabled = true;
+            }
+        }
+
+        [Fact]
         public void ResultsArrivingWhileTheWindowIsOpenAreShownAtOnce()
         {
             using (var pc = PtyLine.Create("COM72"))
@@ -246,6 +288,13 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
                 Assert.Equal(new[] { 4, -1, -1 }, frame());   // the cut-off's last row, then two blanks
                 for (int i = 0; i < 3; i++)
                     display.Tick();
+                Assert.Equal(new[] { 0, 1, 2 }, frame());
+                display.Tick();
+                display.Tick();
+                Assert.Equal(new[] { 2, 3, 4 }, frame());
+                lock (SwimmingResults.Results)
+                    SwimmingResults.Results.RemoveRange(3, 4);   // all fit one frame now
+                display.Tick();
                 Assert.Equal(new[] { 0, 1, 2 }, frame());
             }
         }
