@@ -194,6 +194,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 this.scoreboardInputs[i].ScoreboardReset -= ZalbeTraInput_ScoreboardReset;
                 this.scoreboardInputs[i].ScoreboardBlank -= ZalbeTraInput_TotalBlanked;
                 this.scoreboardInputs[i].ScoreboardBlankWithTime -= ZalbeTraInput_BlankedWithTime;
+                this.scoreboardInputs[i].NextDiver -= ZalbeTraInput_NextDiver;
+                this.scoreboardInputs[i].DiverScores -= ZalbeTraInput_DiverScores;
 
                 this.scoreboardInputs[i].Dispose();
 				// The nulled slots keep the list at four entries, so InitializeComPorts replaces
@@ -371,7 +373,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 		public Bitmap GetDataItemBMP(string code, int? source, int? index, int? repeatOffset, string options)
 		{
             Bitmap bmp = null;
-            if (this.ItemList.TryGetValue(code, out TemplateDataItem value))
+            // As in GetDataItem, only timers 1 to 4 are served; a higher source gives no bitmap.
+            if (this.ItemList.TryGetValue(code, out TemplateDataItem value) && (source ?? 0) <= 4)
             {
                 if (code.Contains("DV_CF"))
                 {
@@ -810,53 +813,53 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 		        throw new SecurityException();
 	        }
 
-	        // The first duplicate code stops the copying here, so items from that table and every
-	        // table after it in this list are left out.
+	        // Every table is copied in full; a code found in two tables keeps the later table's
+	        // entry.
 	        try
 	        {
                 foreach (KeyValuePair<string, TemplateDataItem> kvp in ColoradoStandardScoreboard.AvailableItems)
                 {
-                    items.Add(kvp.Key, kvp.Value);
+                    items[kvp.Key] = kvp.Value;
                 }
                 
 	            foreach (KeyValuePair<string, TemplateDataItem> kvp in SwimmingResults.AvailableItems)
 	            {
-		            items.Add(kvp.Key, kvp.Value);
+		            items[kvp.Key] = kvp.Value;
 	            }
 
 		        foreach (KeyValuePair<string, TemplateDataItem> kvp in DivingData.AvailableItems)
 		        {
-			        items.Add(kvp.Key, kvp.Value);
+			        items[kvp.Key] = kvp.Value;
 		        }
 
                 foreach (KeyValuePair<string, TemplateDataItem> kvp in DiveDescription.AvailableItems)
                 {
-                    items.Add(kvp.Key, kvp.Value);
+                    items[kvp.Key] = kvp.Value;
                 }
 
                 foreach (KeyValuePair<string, TemplateDataItem> kvp in SwimmingData.AvailableItems)
                 {
-	                items.Add(kvp.Key, kvp.Value);
+	                items[kvp.Key] = kvp.Value;
                 }
 
                 foreach (KeyValuePair<string, TemplateDataItem> kvp in PoloData.AvailableItems)
                 {
-                    items.Add(kvp.Key, kvp.Value);
+                    items[kvp.Key] = kvp.Value;
                 }
 
                 foreach (KeyValuePair<string, TemplateDataItem> kvp in TeamScores.AvailableItems)
                 {
-	                items.Add(kvp.Key, kvp.Value);
+	                items[kvp.Key] = kvp.Value;
                 }
 
                 foreach (KeyValuePair<string, TemplateDataItem> kvp in SynchroData.AvailableItems)
                 {
-                    items.Add(kvp.Key, kvp.Value);
+                    items[kvp.Key] = kvp.Value;
                 }
 	        }
 	        catch (ArgumentException)
 	        {
-		        // Ignore.  This just means a duplicate item code was found.
+		        // Ignore.  A duplicate item code does not get here: the later entry replaces it.
 	        }
         }
         #endregion

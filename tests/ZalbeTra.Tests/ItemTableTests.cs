@@ -6,8 +6,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
     public class ItemTableTests
     {
         /// <summary>
-        /// ZalbeTraInput's static constructor copies these tables in this order and stops at the first
-        /// duplicate code, dropping every table after it.
+        /// ZalbeTraInput's static constructor copies these tables in this order; a code in two tables
+        /// would keep only the later table's entry.
         /// </summary>
         [Fact]
         public void NoTwoTablesShareACode()
