@@ -422,6 +422,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                     // Marks the panel as changed so saving reopens the ports with the new options.
                     SettingsChanged = true;
                 }
+                configForm.Dispose();
             }
             else if (protocol == "DAK RTD")
             {
@@ -442,6 +443,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                     dlc.Config.SetValue("ZalbeTra", string.Format(CultureInfo.InvariantCulture, "WELVANIX Timer {0} OSRecordSource", index), configForm.ComboBoxRecordSource.SelectedItem);
                     SettingsChanged = true;
                 }
+                configForm.Dispose();
             }
         }
         #endregion
