@@ -707,8 +707,9 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         private void ButtonRequestEntireMeet_Click(object sender, EventArgs e)
         {
             // The same button starts and cancels. Cancel only sets CancelTransfer; the worker sees
-            // it within one 100 ms poll, and serialTransferComplete restores the controls.
-            if (!this.RunningTransfer)
+            // it within one 100 ms poll, and serialTransferComplete restores the controls. Until
+            // then a click cancels again rather than start the still busy worker.
+            if (!this.RunningTransfer && !this.entireMeetBackgroundWorker.IsBusy)
             {
                 this.RunningTransfer = true;
                 this.CancelTransfer = false;
@@ -1155,7 +1156,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         private bool _runningRangeTransfer;
         private void button2_Click(object sender, EventArgs e)
         {
-            if (!this.RunningTransfer)
+            if (!this.RunningTransfer && !this.entireMeetBackgroundWorker.IsBusy)
             {
                 this.RunningTransfer = true;
                 this.CancelTransfer = false;

@@ -409,6 +409,21 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
         }
 
         [Fact]
+        public void RequestEntireMeet_ClickedAgainBeforeTheCancelledRunEnds_TheRunEndsCancelled()
+        {
+            using (var t = new TestOwner("COM64"))
+                Show(t, form =>
+                {
+                    Click(form, "ButtonRequestEntireMeet");
+                    Click(form, "ButtonRequestEntireMeet");
+                    Click(form, "ButtonRequestEntireMeet");
+                    Until(() => F<Button>(form, "ButtonRequestRange").Enabled);
+                    Assert.Empty(said);
+                    Assert.Equal("Request Entire Meet", F<Button>(form, "ButtonRequestEntireMeet").Text);
+                });
+        }
+
+        [Fact]
         public void HeatEditor_AsksBeforeLeavingEditsAndSavesRevertsClearsAndAutosaves()
         {
             var heat = new Heat();
