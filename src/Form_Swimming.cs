@@ -237,8 +237,11 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         {
             this.ProgressBarManual.Value = 0;
             this.UpdateHeatDataGrid((int)this.NumericDisplayEvent.Value, (int)this.NumericDisplayHeat.Value);
-            // The summary appears only when at least one file was imported.
-            if(this._eventsReceivedCount > 0)
+            // A file that could not be imported ends the run with its error; otherwise the summary
+            // appears only when at least one file was imported.
+            if(e.Error != null)
+                MessageBox.Show(this, e.Error.Message, "DisplayLink Plus", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else if(this._eventsReceivedCount > 0)
                 MessageBox.Show(String.Format("Successfully imported {0} heats across {1} events.", _heatsReceivedCount, _eventsReceivedCount));
 
         }

@@ -130,6 +130,15 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
                     Click(form, "ButtonTransfer");
                     Until(() => said.Count > 2);
                     Assert.Equal("No startlists (SCB Files) found", said[2]);
+
+                    // A file that cannot be read (here held open by another program) is reported.
+                    folder = Scb("locked", "E003.SCB", 10);
+                    using (File.Open(Path.Combine(folder, "E003.SCB"), FileMode.Open, FileAccess.Read, FileShare.None))
+                    {
+                        Click(form, "ButtonTransfer");
+                        Until(() => said.Count > 3);
+                    }
+                    Assert.Contains("E003.SCB", said[3]);
                 });
         }
 
