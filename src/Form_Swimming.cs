@@ -202,7 +202,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         private void NameDataTransfer(object sender, DoWorkEventArgs e)
         {
             // Runs on the worker thread. Each .SCB file that adds heats counts as one event, and
-            // ImportSCBFile returns how many heats it added (none for a name without a number).
+            // ImportSCBFile returns how many heats it added (none for a name without a number or
+            // an empty file).
             var source = new DirectoryInfo(this.currentTransferSourceDirectory);
 
             FileInfo[] files = source.GetFiles("*.SCB");

@@ -252,6 +252,9 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 
 			int laneCount = 10;
 			var lines = File.ReadAllLines(scbFile);
+			// An empty file has no title line either, and adds no heats.
+			if (lines.Length == 0)
+				return 0;
 			var count = lines.Length - 1;
 
 			// The first line is the title, and an optional "#<digits>" prefix is dropped from it.
