@@ -213,7 +213,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             // none was received.
             if (fileCount == 0)
             {
-                MessageBox.Show(this, "No startlists (SCB Files) found");
+                this.Invoke((MethodInvoker)(() => MessageBox.Show(this, "No startlists (SCB Files) found")));
                 return;
             }
             int i = 0;
@@ -792,7 +792,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             }
 
             if(!this.CancelTransfer && tries == EVENT_MISSES && this._eventsReceivedCount == 0)
-                MessageBox.Show(this, DataTransferFailedMessage, "DisplayLink Plus", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.Invoke((MethodInvoker)(() => MessageBox.Show(this, DataTransferFailedMessage, "DisplayLink Plus", MessageBoxButtons.OK, MessageBoxIcon.Error)));
         }
 
         private void serialTransferProgress(object sender, ProgressChangedEventArgs e)
