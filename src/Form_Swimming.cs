@@ -170,9 +170,12 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             // Every item must contain '(', since index 1 is read without a check. "Last Name
             // (Doe)" draws "Last Name " on the left and "(Doe)" right-aligned.
             string[] nameFormatOptions = (this.ComboBoxNameFormat.Items[e.Index] as string).Split('(');
-            e.Graphics.DrawString(nameFormatOptions[0], e.Font, new SolidBrush(e.ForeColor), e.Bounds);
-            var formatter = new StringFormat {Alignment = StringAlignment.Far};
-            e.Graphics.DrawString('(' + nameFormatOptions[1], e.Font, new SolidBrush(e.ForeColor), e.Bounds, formatter);
+            using (var brush = new SolidBrush(e.ForeColor))
+            using (var formatter = new StringFormat {Alignment = StringAlignment.Far})
+            {
+                e.Graphics.DrawString(nameFormatOptions[0], e.Font, brush, e.Bounds);
+                e.Graphics.DrawString('(' + nameFormatOptions[1], e.Font, brush, e.Bounds, formatter);
+            }
         }
 
         private void comboBox2_DrawItem(object sender, DrawItemEventArgs e)
@@ -189,7 +192,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 return;
             }
             string str = (sender as ComboBox).Items[e.Index] as string;
-            e.Graphics.DrawString(str, e.Font, new SolidBrush(e.ForeColor), e.Bounds);
+            using (var brush = new SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(str, e.Font, brush, e.Bounds);
         }
 
         private void ButtonRequestSingleHeat_Click(object sender, EventArgs e)
@@ -1215,7 +1219,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 return;
             }
             string str = (sender as ComboBox).Items[e.Index] as string;
-            e.Graphics.DrawString(str, e.Font, new SolidBrush(e.ForeColor), e.Bounds);
+            using (var brush = new SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(str, e.Font, brush, e.Bounds);
         }
     }
 }
