@@ -170,9 +170,12 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             // Every item must contain '(', since index 1 is read without a check. "Last Name
             // (Doe)" draws "Last Name " on the left and "(Doe)" right-aligned.
             string[] nameFormatOptions = (this.ComboBoxNameFormat.Items[e.Index] as string).Split('(');
-            e.Graphics.DrawString(nameFormatOptions[0], e.Font, new SolidBrush(e.ForeColor), e.Bounds);
-            var formatter = new StringFormat {Alignment = StringAlignment.Far};
-            e.Graphics.DrawString('(' + nameFormatOptions[1], e.Font, new SolidBrush(e.ForeColor), e.Bounds, formatter);
+            using (var brush = new SolidBrush(e.ForeColor))
+            using (var formatter = new StringFormat {Alignment = StringAlignment.Far})
+            {
+                e.Graphics.DrawString(nameFormatOptions[0], e.Font, brush, e.Bounds);
+                e.Graphics.DrawString('(' + nameFormatOptions[1], e.Font, brush, e.Bounds, formatter);
+            }
         }
 
         private void comboBox2_DrawItem(object sender, DrawItemEventArgs e)
@@ -189,7 +192,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 return;
             }
             string str = (sender as ComboBox).Items[e.Index] as string;
-            e.Graphics.DrawString(str, e.Font, new SolidBrush(e.ForeColor), e.Bounds);
+            using (var brush = new SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(str, e.Font, brush, e.Bounds);
         }
 
         private void ButtonRequestSingleHeat_Click(object sender, EventArgs e)
@@ -202,7 +206,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         private void NameDataTransfer(object sender, DoWorkEventArgs e)
         {
             // Runs on the worker thread. Each .SCB file that adds heats counts as one event, and
-            // ImportSCBFile returns how many heats it added (none for a name without a number).
+            // ImportSCBFile returns how many heats it added (none for a name without a number or
+            // an empty file).
             var source = new DirectoryInfo(this.currentTransferSourceDirectory);
 
             FileInfo[] files = source.GetFiles("*.SCB");
@@ -212,7 +217,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             // none was received.
             if (fileCount == 0)
             {
-                MessageBox.Show(this, "No startlists (SCB Files) found");
+                this.Invoke((MethodInvoker)(() => MessageBox.Show(this, "No startlists (SCB Files) found")));
                 return;
             }
             int i = 0;
@@ -237,8 +242,11 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         {
             this.ProgressBarManual.Value = 0;
             this.UpdateHeatDataGrid((int)this.NumericDisplayEvent.Value, (int)this.NumericDisplayHeat.Value);
-            // The summary appears only when at least one file was imported.
-            if(this._eventsReceivedCount > 0)
+            // A file that could not be imported ends the run with its error; otherwise the summary
+            // appears only when at least one file was imported.
+            if(e.Error != null)
+                MessageBox.Show(this, e.Error.Message, "DisplayLink Plus", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else if(this._eventsReceivedCount > 0)
                 MessageBox.Show(String.Format("Successfully imported {0} heats across {1} events.", _heatsReceivedCount, _eventsReceivedCount));
 
         }
@@ -707,8 +715,9 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         private void ButtonRequestEntireMeet_Click(object sender, EventArgs e)
         {
             // The same button starts and cancels. Cancel only sets CancelTransfer; the worker sees
-            // it within one 100 ms poll, and serialTransferComplete restores the controls.
-            if (!this.RunningTransfer)
+            // it within one 100 ms poll, and serialTransferComplete restores the controls. Until
+            // then a click cancels again rather than start the still busy worker.
+            if (!this.RunningTransfer && !this.entireMeetBackgroundWorker.IsBusy)
             {
                 this.RunningTransfer = true;
                 this.CancelTransfer = false;
@@ -787,7 +796,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             }
 
             if(!this.CancelTransfer && tries == EVENT_MISSES && this._eventsReceivedCount == 0)
-                MessageBox.Show(this, DataTransferFailedMessage, "DisplayLink Plus", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.Invoke((MethodInvoker)(() => MessageBox.Show(this, DataTransferFailedMessage, "DisplayLink Plus", MessageBoxButtons.OK, MessageBoxIcon.Error)));
         }
 
         private void serialTransferProgress(object sender, ProgressChangedEventArgs e)
@@ -1155,7 +1164,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         private bool _runningRangeTransfer;
         private void button2_Click(object sender, EventArgs e)
         {
-            if (!this.RunningTransfer)
+            if (!this.RunningTransfer && !this.entireMeetBackgroundWorker.IsBusy)
             {
                 this.RunningTransfer = true;
                 this.CancelTransfer = false;
@@ -1210,7 +1219,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 return;
             }
             string str = (sender as ComboBox).Items[e.Index] as string;
-            e.Graphics.DrawString(str, e.Font, new SolidBrush(e.ForeColor), e.Bounds);
+            using (var brush = new SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(str, e.Font, brush, e.Bounds);
         }
     }
 }

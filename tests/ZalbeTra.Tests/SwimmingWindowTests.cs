@@ -130,6 +130,15 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
                     Click(form, "ButtonTransfer");
                     Until(() => said.Count > 2);
                     Assert.Equal("No startlists (SCB Files) found", said[2]);
+
+                    // A file that cannot be read (here held open by another program) is reported.
+                    folder = Scb("locked", "E003.SCB", 10);
+                    using (File.Open(Path.Combine(folder, "E003.SCB"), FileMode.Open, FileAccess.Read, FileShare.None))
+                    {
+                        Click(form, "ButtonTransfer");
+                        Until(() => said.Count > 3);
+                    }
+                    Assert.Contains("E003.SCB", said[3]);
                 });
         }
 
@@ -405,6 +414,21 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
                     Until(() => said.Count > 1, 15000);
                     Assert.Equal(5, pc.Asked.Count);
                     Assert.StartsWith("No data transferred.", said[1]);
+                });
+        }
+
+        [Fact]
+        public void RequestEntireMeet_ClickedAgainBeforeTheCancelledRunEnds_TheRunEndsCancelled()
+        {
+            using (var t = new TestOwner("COM64"))
+                Show(t, form =>
+                {
+                    Click(form, "ButtonRequestEntireMeet");
+                    Click(form, "ButtonRequestEntireMeet");
+                    Click(form, "ButtonRequestEntireMeet");
+                    Until(() => F<Button>(form, "ButtonRequestRange").Enabled);
+                    Assert.Empty(said);
+                    Assert.Equal("Request Entire Meet", F<Button>(form, "ButtonRequestEntireMeet").Text);
                 });
         }
 
