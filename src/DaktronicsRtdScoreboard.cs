@@ -167,7 +167,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 		/// </summary>
 		/// <param name="poolNumber">Split time/lane ID this state is set for</param>
 		/// <param name="value">Value to set</param>
-		private void SetCurrentScorboardState(int poolNumber, ScoreboardState value)
+		private void SetCurrentScoreboardState(int poolNumber, ScoreboardState value)
 		{
 			// Events fire only on a real change, but the new value is stored in every case.
 			// Running raises ScoreboardStart only when the previous state was known, so the first
@@ -944,11 +944,11 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 				// clock text leaves the state as it was.
 				if (time == "0.00")
 				{
-					SetCurrentScorboardState(0, ScoreboardState.Reset);
+					SetCurrentScoreboardState(0, ScoreboardState.Reset);
 				}
 				else if (time == "0.0")
 				{
-					SetCurrentScorboardState(0, ScoreboardState.Running);
+					SetCurrentScoreboardState(0, ScoreboardState.Running);
 				}
 			}
 			else if (offsetDataNumeric <= 0x63 && outputBytes.Length >= 6)

@@ -22,7 +22,7 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
     private List<Sport> _currentSport;
     private bool _inModuleCommand;
     private bool _isOdd;
-    private uint _mapLength;
+    private uint _step;
     private uint _mapper;
     private int _mappingCount;
     private byte calculatedChecksum;
@@ -30,7 +30,7 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
     private int currentModule;
     private bool dataByte1;
     private int dataCount;
-    private int expecetdDataCount;
+    private int expectedDataCount;
     private byte[] incomingData = new byte[0x100];
     private int incomingReadPtr;
     private int incomingWritePtr;
@@ -55,18 +55,16 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
     static WelvanixEnhancedScoreboard()
     {
         _mappings = new uint[0x20];
-        var str = DigitMapping2 + DigitMapping1;
-        str += DigitMapping4;
-        str += DigitMapping3;
+        var keyHex = DigitMapping2 + DigitMapping1;
+        keyHex += DigitMapping4;
+        keyHex += DigitMapping3;
         for (var i = 0; i < 0x10; i++)
         {
-            var num2 = uint.Parse(str.Substring(i * 8, 8), NumberStyles.HexNumber);
-            _mappings[i * 2 + 1] = num2;
+            _mappings[i * 2 + 1] = uint.Parse(keyHex.Substring(i * 8, 8), NumberStyles.HexNumber);
         }
         for (var j = 0; j < 0x10; j++)
         {
-            var num4 = uint.Parse(str.Substring(128 + j * 8, 8), NumberStyles.HexNumber);
-            _mappings[j * 2] = num4;
+            _mappings[j * 2] = uint.Parse(keyHex.Substring(128 + j * 8, 8), NumberStyles.HexNumber);
         }
     }
 
@@ -101,7 +99,7 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
             Gen7DivingData.Add(new Gen7DivingData(i + 1));
             for (var j = 0; j < 0x10; j++)
             {
-                var item = new SwimmingResult
+                var blankRow = new SwimmingResult
                 {
                     Rank = string.Empty,
                     Time = string.Empty,
@@ -110,7 +108,7 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                     Age = string.Empty,
                     Team = string.Empty
                 };
-                Gen7DivingData[i].InternalDivingResultsData.Add(item);
+                Gen7DivingData[i].InternalDivingResultsData.Add(blankRow);
             }
             Gen7SwimmingData[i] = new Meet();
         }
@@ -141,7 +139,7 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
     /// suppressed when the previous state is None, so the first Running seen after construction
     /// raises nothing.
     /// </summary>
-    private void SetCurrentScorboardState(int poolNumber, ScoreboardState value)
+    private void SetCurrentScoreboardState(int poolNumber, ScoreboardState value)
     {
         if (value != _currentScoreboardState[poolNumber])
         {
@@ -331,34 +329,34 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
         {
             if (code.Contains("DR"))
             {
-                var local2 = Gen7DivingData[offset].InternalDivingResultsData;
+                var leaderboard = Gen7DivingData[offset].InternalDivingResultsData;
                 var lockTaken = false;
                 try
                 {
                     // The list is shared with the serial thread, which clears and refills it.
-                    Monitor.Enter(local2, ref lockTaken);
+                    Monitor.Enter(leaderboard, ref lockTaken);
                     string result;
-                    var trnm = Gen7DivingData[offset].TranslateModule(index ?? tdi.Module);
-                    if ((trnm == -1) || (trnm >= Gen7DivingData[offset].InternalDivingResultsData.Count))
+                    var row = Gen7DivingData[offset].TranslateModule(index ?? tdi.Module);
+                    if ((row == -1) || (row >= Gen7DivingData[offset].InternalDivingResultsData.Count))
                     {
                         return string.Empty;
                     }
                     switch (code)
                     {
                         case "SCBD_DR_R":
-                            result = Gen7DivingData[offset].InternalDivingResultsData[trnm].Rank;
+                            result = Gen7DivingData[offset].InternalDivingResultsData[row].Rank;
                             return result ?? "";
                         case "SCBD_DR_N":
-                            result = Gen7DivingData[offset].InternalDivingResultsData.GetName(trnm);
+                            result = Gen7DivingData[offset].InternalDivingResultsData.GetName(row);
                             return result ?? "";
                         case "SCBD_DR_C":
-                            result = Gen7DivingData[offset].InternalDivingResultsData[trnm].Age;
+                            result = Gen7DivingData[offset].InternalDivingResultsData[row].Age;
                             return result ?? "";
                         case "SCBD_DR_TM":
-                            result = Gen7DivingData[offset].InternalDivingResultsData[trnm].Team;
+                            result = Gen7DivingData[offset].InternalDivingResultsData[row].Team;
                             return result ?? "";
                         case "SCBD_DR_SC":
-                            result = Gen7DivingData[offset].InternalDivingResultsData[trnm].Time;
+                            result = Gen7DivingData[offset].InternalDivingResultsData[row].Time;
                             return result ?? "";
                     }
                     return string.Empty;
@@ -367,15 +365,15 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                 {
                     if (lockTaken)
                     {
-                        Monitor.Exit(local2);
+                        Monitor.Exit(leaderboard);
                     }
                 }
             }
             switch (tdi.Format)
             {
                 case TemplateDataFormat.DefinedCharacter:
-                    int num5;
-                    string str2;
+                    int currentRound;
+                    string diveNumberA;
                     switch (code)
                     {
                         case "SCBD_SW_EV":
@@ -387,13 +385,13 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                         case "SCBD_DV_HIDDEN_PRND":
                             // Module 11 digits 4–5 hold the current round. The previous round is
                             // shown, and nothing is shown for round 1 or lower.
-                            if (int.TryParse(GetDigits(offset, 11, 4, 2, -1, -1), out num5))
+                            if (int.TryParse(GetDigits(offset, 11, 4, 2, -1, -1), out currentRound))
                             {
-                                if (num5 <= 1)
+                                if (currentRound <= 1)
                                 {
                                     return string.Empty;
                                 }
-                                return (num5 - 1).ToString();
+                                return (currentRound - 1).ToString();
                             }
                             return string.Empty;
 
@@ -404,13 +402,13 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                             }
                             // In synchro, modules 16 and 23 hold the two divers' values. Both are
                             // shown only when both are present and differ.
-                            str2 = GetDigits(offset, 16, startDigit, digitCount, -1, -1).Trim();
-                            var str3 = GetDigits(offset, 23, startDigit, digitCount, -1, -1).Trim();
-                            if (!string.IsNullOrEmpty(str2) && !string.IsNullOrEmpty(str3) && (str2 != str3))
+                            diveNumberA = GetDigits(offset, 16, startDigit, digitCount, -1, -1).Trim();
+                            var diveNumberB = GetDigits(offset, 23, startDigit, digitCount, -1, -1).Trim();
+                            if (!string.IsNullOrEmpty(diveNumberA) && !string.IsNullOrEmpty(diveNumberB) && (diveNumberA != diveNumberB))
                             {
-                                return str2 + " / " + str3;
+                                return diveNumberA + " / " + diveNumberB;
                             }
-                            return str2;
+                            return diveNumberA;
                         default:
                             return GetDigits(offset, module, startDigit, digitCount, -1, -1);
                     }
@@ -458,16 +456,13 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                         switch (code)
                         {
                             case "SCBD_SW_HIDDEN_SPORT":
-                                var sport = CurrentSport[offset];
-                                return sport.ToString();
+                                return CurrentSport[offset].ToString();
 
                             case "SCBD_DV_HIDDEN_SHOW_SCORES":
-                                var flag = ShowingDiverScores[offset];
-                                return flag.ToString();
+                                return ShowingDiverScores[offset].ToString();
 
                             case "SCBD_DV_HIDDEN_SHOW_PRES":
-                                flag = ShowingDiverPresentation[offset];
-                                return flag.ToString();
+                                return ShowingDiverPresentation[offset].ToString();
 
                             default:
                                 {
@@ -487,13 +482,13 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                                 {
                                     return DiveDescription.LongDescription(GetDigits(offset, module, startDigit, digitCount, -1, -1)).ToUpperInvariant();
                                 }
-                                var str6 = GetDigits(offset, 16, startDigit, digitCount, -1, -1).Trim();
-                                var str7 = GetDigits(offset, 23, startDigit, digitCount, -1, -1).Trim();
-                                if (!string.IsNullOrEmpty(str6) && !string.IsNullOrEmpty(str7) && (str6 != str7))
+                                var diveA = GetDigits(offset, 16, startDigit, digitCount, -1, -1).Trim();
+                                var diveB = GetDigits(offset, 23, startDigit, digitCount, -1, -1).Trim();
+                                if (!string.IsNullOrEmpty(diveA) && !string.IsNullOrEmpty(diveB) && (diveA != diveB))
                                 {
-                                    return DiveDescription.LongDescription(str6).ToUpperInvariant() + " / " + DiveDescription.LongDescription(str7).ToUpperInvariant();
+                                    return DiveDescription.LongDescription(diveA).ToUpperInvariant() + " / " + DiveDescription.LongDescription(diveB).ToUpperInvariant();
                                 }
-                                return DiveDescription.LongDescription(str6).ToUpperInvariant();
+                                return DiveDescription.LongDescription(diveA).ToUpperInvariant();
                             }
                         case "SCBD_DV_DS":
                             {
@@ -501,13 +496,13 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                                 {
                                     return DiveDescription.ShortDescription(GetDigits(offset, module, startDigit, digitCount, -1, -1)).ToUpperInvariant();
                                 }
-                                var str4 = GetDigits(offset, 16, startDigit, digitCount, -1, -1).Trim();
-                                var str5 = GetDigits(offset, 23, startDigit, digitCount, -1, -1).Trim();
-                                if (!string.IsNullOrEmpty(str4) && !string.IsNullOrEmpty(str5) && (str4 != str5))
+                                var diveA = GetDigits(offset, 16, startDigit, digitCount, -1, -1).Trim();
+                                var diveB = GetDigits(offset, 23, startDigit, digitCount, -1, -1).Trim();
+                                if (!string.IsNullOrEmpty(diveA) && !string.IsNullOrEmpty(diveB) && (diveA != diveB))
                                 {
-                                    return DiveDescription.ShortDescription(str4).ToUpperInvariant() + " / " + DiveDescription.ShortDescription(str5).ToUpperInvariant();
+                                    return DiveDescription.ShortDescription(diveA).ToUpperInvariant() + " / " + DiveDescription.ShortDescription(diveB).ToUpperInvariant();
                                 }
-                                return DiveDescription.ShortDescription(str4).ToUpperInvariant();
+                                return DiveDescription.ShortDescription(diveA).ToUpperInvariant();
                             }
                         case "SCBD_DV_DS_ES":
                             return DiveDescription.ShortDescription_ES(GetDigits(offset, module, startDigit, digitCount, -1, -1));
@@ -543,12 +538,12 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                             }
                         case "SCBD_DV_PLT":
                             {
-                                var str9 = GetDigits(offset, module, startDigit, digitCount, decimalPointPosition, -1);
-                                if (string.IsNullOrEmpty(str9))
+                                var platformHeight = GetDigits(offset, module, startDigit, digitCount, decimalPointPosition, -1);
+                                if (string.IsNullOrEmpty(platformHeight))
                                 {
                                     return string.Empty;
                                 }
-                                return string.Format("{0}m", str9);
+                                return string.Format("{0}m", platformHeight);
                             }
                     }
                     return string.Empty;
@@ -575,10 +570,10 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                     case "MM_SW_NM":
                         try
                         {
-                            var str11 = GetDigits(offset, module, 0, 1, -1, -1);
-                            if (!string.IsNullOrEmpty(str11) && int.TryParse(str11, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var num9))
+                            var laneDigits = GetDigits(offset, module, 0, 1, -1, -1);
+                            if (!string.IsNullOrEmpty(laneDigits) && int.TryParse(laneDigits, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var lane))
                             {
-                                num9 = GetCorrectLaneNumber(num9, SwimmingData.FirstLaneOne);
+                                lane = GetCorrectLaneNumber(lane, SwimmingData.FirstLaneOne);
                                 try
                                 {
                                     // Start-list names from the console take priority. Missing
@@ -587,13 +582,13 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                                     {
                                         // With lanes numbered from one, lane N is stored at index
                                         // N − 1.
-                                        return Gen7SwimmingData[offset].Events[eventNumber].Heats[heatNumber][num9 - (SwimmingData.FirstLaneOne ? 1 : 0)].LastName;
+                                        return Gen7SwimmingData[offset].Events[eventNumber].Heats[heatNumber][lane - (SwimmingData.FirstLaneOne ? 1 : 0)].LastName;
                                     }
                                 }
                                 catch (KeyNotFoundException)
                                 {
                                 }
-                                return SwimmingData.GetName(sourceToUse, num9, eventNumber, heatNumber);
+                                return SwimmingData.GetName(sourceToUse, lane, eventNumber, heatNumber);
                             }
                         }
                         catch (KeyNotFoundException)
@@ -613,21 +608,21 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                     case "MM_SW_AF":
                         try
                         {
-                            var str12 = GetDigits(offset, module, 0, 1, -1, -1);
-                            if (!string.IsNullOrEmpty(str12.Trim()) && int.TryParse(str12, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var num10))
+                            var laneDigits = GetDigits(offset, module, 0, 1, -1, -1);
+                            if (!string.IsNullOrEmpty(laneDigits.Trim()) && int.TryParse(laneDigits, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var lane))
                             {
-                                num10 = GetCorrectLaneNumber(num10, SwimmingData.FirstLaneOne);
+                                lane = GetCorrectLaneNumber(lane, SwimmingData.FirstLaneOne);
                                 try
                                 {
                                     if (Gen7SwimmingData[offset].Events[eventNumber].Heats[heatNumber].HasGen7Data)
                                     {
-                                        return Gen7SwimmingData[offset].Events[eventNumber].Heats[heatNumber][num10 - (SwimmingData.FirstLaneOne ? 1 : 0)].Team;
+                                        return Gen7SwimmingData[offset].Events[eventNumber].Heats[heatNumber][lane - (SwimmingData.FirstLaneOne ? 1 : 0)].Team;
                                     }
                                 }
                                 catch (KeyNotFoundException)
                                 {
                                 }
-                                return SwimmingData.GetTeam(sourceToUse, num10, eventNumber, heatNumber);
+                                return SwimmingData.GetTeam(sourceToUse, lane, eventNumber, heatNumber);
                             }
                         }
                         catch (FormatException)
@@ -685,11 +680,11 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                     case "MM_SW_HIDDEN_LNM":
                         try
                         {
-                            var str13 = GetDigits(offset, module, 0, 1, -1, -1);
-                            if (!string.IsNullOrEmpty(str13) && int.TryParse(str13, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var num12))
+                            var laneDigits = GetDigits(offset, module, 0, 1, -1, -1);
+                            if (!string.IsNullOrEmpty(laneDigits) && int.TryParse(laneDigits, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var lane))
                             {
-                                num12 = GetCorrectLaneNumber(num12, SwimmingData.FirstLaneOne);
-                                return SwimmingData.GetLastName(sourceToUse, num12, eventNumber, heatNumber);
+                                lane = GetCorrectLaneNumber(lane, SwimmingData.FirstLaneOne);
+                                return SwimmingData.GetLastName(sourceToUse, lane, eventNumber, heatNumber);
                             }
                         }
                         catch (FormatException)
@@ -700,13 +695,13 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                     case "MM_SW_HIDDEN_FNM":
                         try
                         {
-                            var str14 = GetDigits(offset, module, 0, 1, -1, -1);
-                            if (!string.IsNullOrEmpty(str14))
+                            var laneDigits = GetDigits(offset, module, 0, 1, -1, -1);
+                            if (!string.IsNullOrEmpty(laneDigits))
                             {
-                                if (int.TryParse(str14, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var num13))
+                                if (int.TryParse(laneDigits, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out var lane))
                                 {
-                                    num13 = GetCorrectLaneNumber(num13, SwimmingData.FirstLaneOne);
-                                    return SwimmingData.GetFirstName(sourceToUse, num13, eventNumber, heatNumber);
+                                    lane = GetCorrectLaneNumber(lane, SwimmingData.FirstLaneOne);
+                                    return SwimmingData.GetFirstName(sourceToUse, lane, eventNumber, heatNumber);
                                 }
                                 return string.Empty;
                             }
@@ -738,7 +733,7 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                 }
                 // GetDigits at start 1 reads digits 1 and 3. The result is a 1-based diver or team
                 // position, turned into a zero-based index.
-                if (int.TryParse(GetDigits(offset, module, 1, 2, -1, -1), out var num14))
+                if (int.TryParse(GetDigits(offset, module, 1, 2, -1, -1), out var diverPosition))
                 {
                     if (code.StartsWith("MM_DV_NM"))
                     {
@@ -748,7 +743,7 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                         {
                             if (string.IsNullOrEmpty(Gen7DivingData[offset].CurrentDiverName))
                             {
-                                return DivingData.GetName(sourceToUse, num14 - 1);
+                                return DivingData.GetName(sourceToUse, diverPosition - 1);
                             }
                             if (Gen7DivingData[offset].IsSynchroDiving && !string.IsNullOrEmpty(Gen7DivingData[offset].CurrentDiverBName))
                             {
@@ -756,7 +751,7 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                             }
                             return Gen7DivingData[offset].CurrentDiverName;
                         }
-                        return DivingData.GetName(sourceToUse, num14 - 1);
+                        return DivingData.GetName(sourceToUse, diverPosition - 1);
                     }
                     if (code.StartsWith("MM_DV_AF"))
                     {
@@ -764,7 +759,7 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                         {
                             if (string.IsNullOrEmpty(Gen7DivingData[offset].CurrentDiverTeam))
                             {
-                                return DivingData.GetTeam(sourceToUse, num14 - 1);
+                                return DivingData.GetTeam(sourceToUse, diverPosition - 1);
                             }
                             if (Gen7DivingData[offset].IsSynchroDiving && (!string.IsNullOrEmpty(Gen7DivingData[offset].CurrentDiverBName) && (Gen7DivingData[offset].CurrentDiverTeam != Gen7DivingData[offset].CurrentDiverBTeam)))
                             {
@@ -772,7 +767,7 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                             }
                             return Gen7DivingData[offset].CurrentDiverTeam;
                         }
-                        return DivingData.GetTeam(sourceToUse, num14 - 1);
+                        return DivingData.GetTeam(sourceToUse, diverPosition - 1);
                     }
                 }
             }
@@ -799,21 +794,21 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                 {
                     return SynchroData.GetEventTitle(sourceToUse);
                 }
-                if (int.TryParse(GetDigits(offset, module, 1, 2, -1, -1), out var num15))
+                if (int.TryParse(GetDigits(offset, module, 1, 2, -1, -1), out var teamPosition))
                 {
                     switch (code)
                     {
                         case "MM_SY_TM":
-                            return SynchroData.GetTeamName(sourceToUse, num15 - 1);
+                            return SynchroData.GetTeamName(sourceToUse, teamPosition - 1);
 
                         case "MM_SY_TA":
-                            return SynchroData.GetTeamAbbrev(sourceToUse, num15 - 1);
+                            return SynchroData.GetTeamAbbrev(sourceToUse, teamPosition - 1);
 
                         case "MM_SY_AT1":
-                            return SynchroData.GetTeamAth1(sourceToUse, num15 - 1);
+                            return SynchroData.GetTeamAth1(sourceToUse, teamPosition - 1);
 
                         case "MM_SY_AT2":
-                            return SynchroData.GetTeamAth2(sourceToUse, num15 - 1);
+                            return SynchroData.GetTeamAth2(sourceToUse, teamPosition - 1);
                     }
                 }
             }
@@ -864,14 +859,14 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
 
     private string GetDisplayEventNumber(int poolNumber)
     {
-        var num = ManualEventHeatSelection ? ManualEventNumber : CurrentEventNumber[poolNumber];
-        return $"{num}";
+        var eventNumber = ManualEventHeatSelection ? ManualEventNumber : CurrentEventNumber[poolNumber];
+        return $"{eventNumber}";
     }
 
     private string GetDisplayHeatNumber(int poolNumber)
     {
-        var num = ManualEventHeatSelection ? ManualHeatNumber : CurrentHeatNumber[poolNumber];
-        return $"{num}";
+        var heatNumber = ManualEventHeatSelection ? ManualHeatNumber : CurrentHeatNumber[poolNumber];
+        return $"{heatNumber}";
     }
 
     /// <summary>
@@ -903,12 +898,12 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
     private string GetSplitTime(int poolNumber, int module)
     {
         // Gen7 splits take priority; Sys6 is only consulted when the Gen7 result is empty.
-        var str = Gen7GetSplitTime(poolNumber, module);
-        if (string.IsNullOrEmpty(str))
+        var splitTime = Gen7GetSplitTime(poolNumber, module);
+        if (string.IsNullOrEmpty(splitTime))
         {
-            str = Sys6GetSplitTime(poolNumber, module);
+            splitTime = Sys6GetSplitTime(poolNumber, module);
         }
-        return str;
+        return splitTime;
     }
 
     /// <summary>
@@ -917,21 +912,21 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
     /// </summary>
     private string Gen7GetSplitTime(int poolNumber, int module)
     {
-        var chArray = new char[5];
-        chArray[0] = GetDigit(poolNumber, module, 12);
-        chArray[1] = GetDigit(poolNumber, module, 13);
-        chArray[2] = GetDigit(poolNumber, module, 14);
-        chArray[3] = GetDigit(poolNumber, module, 15);
-        chArray[4] = GetDigit(poolNumber, module, 0x10);
-        if (chArray[3] == ' ')
+        var digits = new char[5];
+        digits[0] = GetDigit(poolNumber, module, 12);
+        digits[1] = GetDigit(poolNumber, module, 13);
+        digits[2] = GetDigit(poolNumber, module, 14);
+        digits[3] = GetDigit(poolNumber, module, 15);
+        digits[4] = GetDigit(poolNumber, module, 0x10);
+        if (digits[3] == ' ')
         {
             return string.Empty;
         }
-        if (chArray[0] == ' ')
+        if (digits[0] == ' ')
         {
-            return string.Format("{0}{1}.{2}{3}", chArray[1], chArray[2], chArray[3], chArray[4]).Trim();
+            return string.Format("{0}{1}.{2}{3}", digits[1], digits[2], digits[3], digits[4]).Trim();
         }
-        return string.Format("{0}:{1}{2}.{3}{4}", chArray[0], chArray[1], chArray[2], chArray[3], chArray[4]).Trim();
+        return string.Format("{0}:{1}{2}.{3}{4}", digits[0], digits[1], digits[2], digits[3], digits[4]).Trim();
     }
 
     /// <summary>
@@ -942,36 +937,36 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
     /// </summary>
     private string Sys6GetSplitTime(int poolNumber, int module)
     {
-        var num = (int)Math.Floor((module - 1) * 0.5) + 0x19;
-        var num2 = (module % 2 == 0) ? 6 : 0;
-        var chArray = new char[4];
-        if (num2 == 0)
+        var splitModule = (int)Math.Floor((module - 1) * 0.5) + 0x19;
+        var digitOffset = (module % 2 == 0) ? 6 : 0;
+        var digits = new char[4];
+        if (digitOffset == 0)
         {
-            chArray[0] = GetDigit(poolNumber, num, 1);
-            chArray[1] = GetDigit(poolNumber, num, 3);
-            chArray[2] = GetDigit(poolNumber, num, 4);
-            chArray[3] = GetDigit(poolNumber, num, 5);
-            if (DecPointLit(poolNumber, num, 4))
+            digits[0] = GetDigit(poolNumber, splitModule, 1);
+            digits[1] = GetDigit(poolNumber, splitModule, 3);
+            digits[2] = GetDigit(poolNumber, splitModule, 4);
+            digits[3] = GetDigit(poolNumber, splitModule, 5);
+            if (DecPointLit(poolNumber, splitModule, 4))
             {
-                return string.Format("{0}:{1}{2}.{3}", chArray[0], chArray[1], chArray[2], chArray[3]);
+                return string.Format("{0}:{1}{2}.{3}", digits[0], digits[1], digits[2], digits[3]);
             }
-            if (DecPointLit(poolNumber, num, 3))
+            if (DecPointLit(poolNumber, splitModule, 3))
             {
-                return string.Format("{0}{1}.{2}{3}", chArray[0], chArray[1], chArray[2], chArray[3]);
+                return string.Format("{0}{1}.{2}{3}", digits[0], digits[1], digits[2], digits[3]);
             }
             return string.Empty;
         }
-        chArray[0] = GetDigit(poolNumber, num, 6);
-        chArray[1] = GetDigit(poolNumber, num, 7);
-        chArray[2] = GetDigit(poolNumber, num, 8);
-        chArray[3] = GetDigit(poolNumber, num, 9);
-        if (DecPointLit(poolNumber, num, 8))
+        digits[0] = GetDigit(poolNumber, splitModule, 6);
+        digits[1] = GetDigit(poolNumber, splitModule, 7);
+        digits[2] = GetDigit(poolNumber, splitModule, 8);
+        digits[3] = GetDigit(poolNumber, splitModule, 9);
+        if (DecPointLit(poolNumber, splitModule, 8))
         {
-            return string.Format("{0}:{1}{2}.{3}", chArray[0], chArray[1], chArray[2], chArray[3]);
+            return string.Format("{0}:{1}{2}.{3}", digits[0], digits[1], digits[2], digits[3]);
         }
-        if (DecPointLit(poolNumber, num, 7))
+        if (DecPointLit(poolNumber, splitModule, 7))
         {
-            return string.Format("{0}{1}.{2}{3}", chArray[0], chArray[1], chArray[2], chArray[3]);
+            return string.Format("{0}{1}.{2}{3}", digits[0], digits[1], digits[2], digits[3]);
         }
         return string.Empty;
     }
@@ -1016,17 +1011,17 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
         Array.Resize(ref buffer, incPort.Read(buffer, 0, buffer.Length));
         for (var i = 0; i < buffer.Length; i++)
         {
-            var inc = buffer[i];
-            var num2 = RemapByte(inc);
+            var rawByte = buffer[i];
+            var decoded = RemapByte(rawByte);
             if (inPacket)
             {
                 // A header byte inside a packet abandons the partial packet and starts framing
                 // again from this byte.
-                if ((num2 & 0x80) != 0)
+                if ((decoded & 0x80) != 0)
                 {
                     incomingWritePtr = 0;
-                    incomingData[incomingWritePtr++] = num2;
-                    calculatedChecksum = num2;
+                    incomingData[incomingWritePtr++] = decoded;
+                    calculatedChecksum = decoded;
                     inPacket = false;
                     waitingOnLength = true;
                 }
@@ -1035,10 +1030,10 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                     dataCount++;
                     // The byte after the last counted data byte is the checksum. With a length of
                     // 3, bytes 1–3 are stored and the fourth is compared.
-                    if (dataCount > expecetdDataCount)
+                    if (dataCount > expectedDataCount)
                     {
                         calculatedChecksum = (byte)(calculatedChecksum & 0x7f);
-                        if (calculatedChecksum == num2)
+                        if (calculatedChecksum == decoded)
                         {
                             // A packet starting 0x9F followed by 0x11 or 0x13 wraps a second
                             // encoded packet. Byte 2 is the 1-based pool number. Byte 3, with its
@@ -1050,27 +1045,27 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                             {
                                 var mapState = new MapState();
                                 var poolNumber = incomingData[incomingReadPtr + 2] - 1;
-                                var b = (byte)(incomingData[incomingReadPtr + 3] | 0x80);
-                                var list = new List<byte>();
-                                var item = RemapByte(b, mapState);
-                                list.Add(item);
-                                var num4 = item;
+                                var innerHeader = (byte)(incomingData[incomingReadPtr + 3] | 0x80);
+                                var innerPayload = new List<byte>();
+                                var decodedInnerHeader = RemapByte(innerHeader, mapState);
+                                innerPayload.Add(decodedInnerHeader);
+                                var innerSum = decodedInnerHeader;
                                 for (var j = 1; j < (dataCount - 4); j++)
                                 {
-                                    var src = RemapByte(incomingData[incomingReadPtr + 3 + j], mapState);
+                                    var innerByte = RemapByte(incomingData[incomingReadPtr + 3 + j], mapState);
                                     if (j != 1)
                                     {
-                                        list.Add(src);
+                                        innerPayload.Add(innerByte);
                                     }
-                                    num4 = (byte)(num4 + src);
+                                    innerSum = (byte)(innerSum + innerByte);
                                 }
-                                var num6 = RemapByte(incomingData[incomingReadPtr + dataCount - 1], mapState);
-                                num4 = (byte)(num4 & 0x7f);
-                                if (num4 == num6)
+                                var innerChecksum = RemapByte(incomingData[incomingReadPtr + dataCount - 1], mapState);
+                                innerSum = (byte)(innerSum & 0x7f);
+                                if (innerSum == innerChecksum)
                                 {
-                                    foreach (var byte2 in list)
+                                    foreach (var payloadByte in innerPayload)
                                     {
-                                        ParseEnhancedByte(byte2, poolNumber);
+                                        ParseEnhancedByte(payloadByte, poolNumber);
                                     }
                                 }
                                 // Marks the raw bytes as consumed, so the loop below does not
@@ -1095,8 +1090,8 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                     }
                     else
                     {
-                        incomingData[incomingWritePtr++] = num2;
-                        calculatedChecksum = (byte)(calculatedChecksum + num2);
+                        incomingData[incomingWritePtr++] = decoded;
+                        calculatedChecksum = (byte)(calculatedChecksum + decoded);
                     }
                 }
             }
@@ -1106,16 +1101,16 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                 inPacket = true;
                 // The length comes from a decoded byte. Even at its largest (255), header plus
                 // data fills at most the 256 slots of incomingData.
-                expecetdDataCount = num2;
-                calculatedChecksum = (byte)(calculatedChecksum + num2);
+                expectedDataCount = decoded;
+                calculatedChecksum = (byte)(calculatedChecksum + decoded);
                 dataCount = 0;
             }
-            else if ((num2 & 0x80) != 0)
+            else if ((decoded & 0x80) != 0)
             {
                 incomingWritePtr = incomingReadPtr = 0;
-                incomingData[incomingWritePtr++] = num2;
-                // inc equals num2 here because RemapByte returns bytes above 0x7f unchanged.
-                calculatedChecksum = inc;
+                incomingData[incomingWritePtr++] = decoded;
+                // rawByte equals decoded here because RemapByte returns bytes above 0x7f unchanged.
+                calculatedChecksum = rawByte;
                 waitingOnLength = true;
             }
         }
@@ -1133,55 +1128,55 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
     /// </summary>
     private byte RemapByte(byte src)
     {
-        byte num;
+        byte decoded;
         if (src > 0x7f)
         {
             _mappingCount = 0;
-            num = src;
+            decoded = src;
             _mapper = _mappings[src & 0x1f];
             _isOdd = (src % 2) == 1;
-            return num;
+            return decoded;
         }
         if (_mappingCount == 0)
         {
-            _mapLength = (src ^ _mapper) & 0x7f;
-            num = (byte)_mapLength;
+            _step = (src ^ _mapper) & 0x7f;
+            decoded = (byte)_step;
             _mappingCount++;
-            return num;
+            return decoded;
         }
-        byte num2 = _isOdd ? ((_mapper.RotateRight((int)(_mapLength * _mappingCount)).GetLowest7F())) : ((_mapper.RotateLeft((int)(_mapLength * _mappingCount)).GetLowest7F()));
-        num = (byte)(src ^ num2);
+        byte key = _isOdd ? ((_mapper.RotateRight((int)(_step * _mappingCount)).GetLowest7F())) : ((_mapper.RotateLeft((int)(_step * _mappingCount)).GetLowest7F()));
+        decoded = (byte)(src ^ key);
         _mappingCount++;
-        return num;
+        return decoded;
     }
 
     /// <summary>
     /// Same decoding as the instance overload, but the sequence state lives in the caller's
     /// MapState. This lets an inner packet be decoded without disturbing the outer stream state
-    /// held in _mapper, _mapLength, _isOdd and _mappingCount.
+    /// held in _mapper, _step, _isOdd and _mappingCount.
     /// </summary>
     private static byte RemapByte(byte src, MapState state)
     {
-        byte num;
+        byte decoded;
         if (src > 0x7f)
         {
             state.MappingCount = 0;
-            num = src;
+            decoded = src;
             state.Mapper = _mappings[src & 31];
             state.IsOdd = (src % 2) == 1;
-            return num;
+            return decoded;
         }
         if (state.MappingCount == 0)
         {
-            state.MapLength = (src ^ state.Mapper) & 127u;
-            num = (byte)state.MapLength;
+            state.Step = (src ^ state.Mapper) & 127u;
+            decoded = (byte)state.Step;
             state.MappingCount++;
-            return num;
+            return decoded;
         }
-        byte num2 = state.IsOdd ? ((state.Mapper.RotateRight((int)(state.MapLength * state.MappingCount)).GetLowest7F())) : ((state.Mapper.RotateLeft((int)(state.MapLength * state.MappingCount)).GetLowest7F()));
-        num = (byte)(src ^ num2);
+        byte key = state.IsOdd ? ((state.Mapper.RotateRight((int)(state.Step * state.MappingCount)).GetLowest7F())) : ((state.Mapper.RotateLeft((int)(state.Step * state.MappingCount)).GetLowest7F()));
+        decoded = (byte)(src ^ key);
         state.MappingCount++;
-        return num;
+        return decoded;
     }
 
     /// <summary>
@@ -1203,18 +1198,18 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                 {
                     // The reset state is only taken while the pool's sport is swimming. Otherwise
                     // the blank states take priority, and Running is again limited to swimming.
-                    SetCurrentScorboardState(poolNumber, ScoreboardState.Reset);
+                    SetCurrentScoreboardState(poolNumber, ScoreboardState.Reset);
                 }
                 else
                 {
-                    var state2 = scbd[poolNumber].BlankState();
-                    if ((state2 == ScoreboardState.BlankWithTime) || (state2 == ScoreboardState.TotalBlank))
+                    var blankState = scbd[poolNumber].BlankState();
+                    if ((blankState == ScoreboardState.BlankWithTime) || (blankState == ScoreboardState.TotalBlank))
                     {
-                        SetCurrentScorboardState(poolNumber, state2);
+                        SetCurrentScoreboardState(poolNumber, blankState);
                     }
                     else if (CurrentSport[poolNumber] == Sport.Swimming)
                     {
-                        SetCurrentScorboardState(poolNumber, ScoreboardState.Running);
+                        SetCurrentScoreboardState(poolNumber, ScoreboardState.Running);
                     }
                 }
             }
@@ -1228,14 +1223,14 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                     // frame.
                     if (CurrentSport[poolNumber] == Sport.Diving)
                     {
-                        var j1Name = GetDigits(poolNumber, 1, 7, 2, -1, -1).Trim();
-                        if ((j1Name == string.Empty) && (judge1 != string.Empty))
+                        var judge1Award = GetDigits(poolNumber, 1, 7, 2, -1, -1).Trim();
+                        if ((judge1Award == string.Empty) && (judge1 != string.Empty))
                         {
                             NextDiver?.Invoke(this, new ScoreboardEventArgs(poolNumber));
                             ShowingDiverPresentation[poolNumber] = true;
                             ShowingDiverScores[poolNumber] = false;
                         }
-                        else if ((j1Name != string.Empty) && (judge1 == string.Empty))
+                        else if ((judge1Award != string.Empty) && (judge1 == string.Empty))
                         {
                             DiverScores?.Invoke(this, new ScoreboardEventArgs(poolNumber));
                             ShowingDiverPresentation[poolNumber] = false;
@@ -1243,7 +1238,7 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                         }
                         // judge1 is a single field, so it holds the last value seen on module 1 of
                         // any pool.
-                        judge1 = j1Name;
+                        judge1 = judge1Award;
                     }
                     DetectCurrentSport(poolNumber);
                 }
@@ -1255,8 +1250,8 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                 {
                     // GetDigits with start digit 1 skips digit 2, so the event number is read from
                     // digits 1, 3 and 4. A blank or unparsable value counts as 0.
-                    var s = GetDigits(poolNumber, 12, 1, 3, -1, -1);
-                    eventNumber = s == string.Empty ? 0 : Convert.ToInt32(s, CultureInfo.InvariantCulture);
+                    var eventDigits = GetDigits(poolNumber, 12, 1, 3, -1, -1);
+                    eventNumber = eventDigits == string.Empty ? 0 : Convert.ToInt32(eventDigits, CultureInfo.InvariantCulture);
                 }
                 catch (FormatException)
                 {
@@ -1265,8 +1260,8 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                 int heatNumber;
                 try
                 {
-                    var s2 = GetDigits(poolNumber, 12, 7, 3, -1, -1);
-                    heatNumber = s2 == string.Empty ? 0 : Convert.ToInt32(s2, CultureInfo.InvariantCulture);
+                    var heatDigits = GetDigits(poolNumber, 12, 7, 3, -1, -1);
+                    heatNumber = heatDigits == string.Empty ? 0 : Convert.ToInt32(heatDigits, CultureInfo.InvariantCulture);
                 }
                 catch (FormatException)
                 {
@@ -1430,7 +1425,7 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                                     {
                                         return;
                                     }
-                                    SwimmingResult data = new SwimmingResult
+                                    SwimmingResult row = new SwimmingResult
                                     {
                                         Rank = cmd[5].ToString()
                                     };
@@ -1438,10 +1433,10 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                                     // The six time characters get a dot before the last two. For
                                     // example, "012345" becomes "0123.45".
                                     timeIn = timeIn.Insert(timeIn.Length - 2, ".");
-                                    data.Time = timeIn;
-                                    data.LastName = cmd.SubString(12, 32);
-                                    data.FirstName = string.Empty;
-                                    data.Team = cmd.SubString(44, 5);
+                                    row.Time = timeIn;
+                                    row.LastName = cmd.SubString(12, 32);
+                                    row.FirstName = string.Empty;
+                                    row.Team = cmd.SubString(44, 5);
                                     lock (Gen7DivingData[poolNumber - 1].InternalDivingResultsData)
                                     {
                                         if (cmd.Count > 50)
@@ -1449,14 +1444,14 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                                             // Age carries a mark when bit 0x40 of byte 4 is set.
                                             // Rows are only stored when the command is longer than
                                             // 50 bytes.
-                                            data.Age = (cmd[4] & 0x40) == 0x40 ? "ü" : string.Empty;
+                                            row.Age = (cmd[4] & 0x40) == 0x40 ? "ü" : string.Empty;
                                             // Byte 50 is the 1-based row position. The list is
                                             // padded with blank rows up to it, so rows can arrive
                                             // in any order.
-                                            var i = cmd[50] & 0x7F;
-                                            while (Gen7DivingData[poolNumber - 1].InternalDivingResultsData.Count < i)
+                                            var rowPosition = cmd[50] & 0x7F;
+                                            while (Gen7DivingData[poolNumber - 1].InternalDivingResultsData.Count < rowPosition)
                                             {
-                                                SwimmingResult swimmer = new SwimmingResult
+                                                SwimmingResult blankRow = new SwimmingResult
                                                 {
                                                     Rank = string.Empty,
                                                     Time = string.Empty,
@@ -1465,11 +1460,11 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                                                     Age = string.Empty,
                                                     Team = string.Empty
                                                 };
-                                                Gen7DivingData[poolNumber - 1].InternalDivingResultsData.Add(swimmer);
+                                                Gen7DivingData[poolNumber - 1].InternalDivingResultsData.Add(blankRow);
                                             }
-                                            if (Gen7DivingData[poolNumber - 1].InternalDivingResultsData.Count > i - 1)
+                                            if (Gen7DivingData[poolNumber - 1].InternalDivingResultsData.Count > rowPosition - 1)
                                             {
-                                                Gen7DivingData[poolNumber - 1].InternalDivingResultsData[i - 1] = data;
+                                                Gen7DivingData[poolNumber - 1].InternalDivingResultsData[rowPosition - 1] = row;
                                             }
                                         }
                                     }
@@ -1499,9 +1494,9 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                         switch (swCommand)
                         {
                             case 0x01: // meet title
-                                var mtCount = cmd[3];
+                                var meetTitleLength = cmd[3];
                                 // Title length is byte 3 and the text starts at byte 4.
-                                Gen7SwimmingData[poolNumber - 1].MeetTitle = cmd.SubStringUTF8(4, mtCount);
+                                Gen7SwimmingData[poolNumber - 1].MeetTitle = cmd.SubStringUTF8(4, meetTitleLength);
                                 Gen7SwimmingData[poolNumber - 1].HasGen7Data = true;
                                 break;
                             case 0x02: // start list
@@ -1510,7 +1505,7 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                                 // lists attach to this event and heat.
                                 _startListEventNumber = (ushort)((cmd[3] << 8) | cmd[4]);
                                 _startListHeatNumber = (ushort)((cmd[5] << 8) | cmd[6]);
-                                var etCount = cmd[7];
+                                var eventTitleLength = cmd[7];
 
                                 if (!Gen7SwimmingData[poolNumber - 1].Events.TryGetValue(_startListEventNumber, out var evt))
                                 {
@@ -1520,16 +1515,15 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
 
                                 if (!evt.Heats.TryGetValue(_startListHeatNumber, out var _))
                                 {
-                                    var heat = new Heat();
-                                    evt.Heats.Add(_startListHeatNumber, heat);
+                                    evt.Heats.Add(_startListHeatNumber, new Heat());
                                 }
 
-                                evt.EventTitle = cmd.SubStringUTF8(8, etCount);
+                                evt.EventTitle = cmd.SubStringUTF8(8, eventTitleLength);
                                 break;
                             case 0x03: // lane list
                                 var laneNumber = cmd[3];
-                                var lnCount = cmd[4];
-                                var teamCount = cmd[5];
+                                var lastNameLength = cmd[4];
+                                var teamLength = cmd[5];
 
                                 try
                                 {
@@ -1539,8 +1533,8 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                                     var lane = Gen7SwimmingData[poolNumber - 1].Events[_startListEventNumber].Heats[_startListHeatNumber][laneNumber];
                                     // Last name starts at byte 7 with the length in byte 4. The
                                     // team follows directly, with the length in byte 5.
-                                    lane.LastName = cmd.SubStringUTF8(7, lnCount);
-                                    lane.Team = cmd.SubStringUTF8(7 + lnCount, teamCount);
+                                    lane.LastName = cmd.SubStringUTF8(7, lastNameLength);
+                                    lane.Team = cmd.SubStringUTF8(7 + lastNameLength, teamLength);
 
                                     // A heat counts as having console data once any lane has a
                                     // non-blank last name.
@@ -1601,12 +1595,12 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
             CurrentSport[poolNumber] = Sport.Swimming;
             return;
         }
-        var num3 = GetDigit(poolNumber, 1, 1) == ' ';
+        var module1Digit1Blank = GetDigit(poolNumber, 1, 1) == ' ';
         var disp1WinnerInLane = GetDigit(poolNumber, 3, 1).ToString(CultureInfo.InvariantCulture);
         var disp1Time = GetTime(poolNumber, 1, 4, 6);
         var disp2Time = GetTime(poolNumber, 3, 4, 6);
         // Check for Waterpolo
-        if (num3 && !string.IsNullOrEmpty(disp1WinnerInLane) && IsTimeString(disp1Time) && IsTimeString(disp2Time))
+        if (module1Digit1Blank && !string.IsNullOrEmpty(disp1WinnerInLane) && IsTimeString(disp1Time) && IsTimeString(disp2Time))
         {
             CurrentSport[poolNumber] = Sport.WaterPolo;
         }
@@ -1652,52 +1646,52 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
     /// a Univ module takes its digits from module 0 but keeps its own decimal points. For example,
     /// digits ' ','1','2','3','4','5' on module 0 give "1:23.45".
     /// </summary>
-    private string GetTime(int poolNumber, int module, int startdigit, int count, bool fillWithUniversal = true)
+    private string GetTime(int poolNumber, int module, int startDigit, int count, bool fillWithUniversal = true)
     {
         if (module > 30)
         {
             return string.Empty;
         }
         var builder = new StringBuilder();
-        int num;
+        int sourceModule;
         if (fillWithUniversal && scbd[poolNumber].BoardData[module].Univ)
         {
-            num = 0;
+            sourceModule = 0;
         }
         else
         {
-            num = module;
+            sourceModule = module;
         }
-        for (var i = startdigit; i < (startdigit + count); i++)
+        for (var i = startDigit; i < (startDigit + count); i++)
         {
-            if (i == (startdigit + 2))
+            if (i == (startDigit + 2))
             {
-                if ((module == 0) || (DecPointLit(poolNumber, module, i) && (GetDigit(poolNumber, num, i - 1) != ' ')))
+                if ((module == 0) || (DecPointLit(poolNumber, module, i) && (GetDigit(poolNumber, sourceModule, i - 1) != ' ')))
                 {
                     builder.Append(':');
                 }
-                builder.Append(GetDigit(poolNumber, num, i));
+                builder.Append(GetDigit(poolNumber, sourceModule, i));
             }
-            else if (i == (startdigit + 3))
+            else if (i == (startDigit + 3))
             {
                 if (DecPointLit(poolNumber, module, i) || (module == 0))
                 {
-                    builder.Append(GetDigit(poolNumber, num, i));
+                    builder.Append(GetDigit(poolNumber, sourceModule, i));
                     builder.Append('.');
                 }
                 else
                 {
-                    builder.Append(GetDigit(poolNumber, num, i));
+                    builder.Append(GetDigit(poolNumber, sourceModule, i));
                 }
             }
-            else if ((i == (startdigit + 1)) && DecPointLit(poolNumber, module, i))
+            else if ((i == (startDigit + 1)) && DecPointLit(poolNumber, module, i))
             {
-                builder.Append(GetDigit(poolNumber, num, i));
+                builder.Append(GetDigit(poolNumber, sourceModule, i));
                 builder.Append('.');
             }
             else
             {
-                builder.Append(GetDigit(poolNumber, num, i));
+                builder.Append(GetDigit(poolNumber, sourceModule, i));
             }
         }
         return builder.ToString().Trim();
@@ -1709,21 +1703,21 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
         {
             return string.Empty;
         }
-        int num;
+        int sourceModule;
         // Here a Univ module reads from module 0 for any start digit above 3.
         if (scbd[poolNumber].BoardData[module].Univ && (startDigit > 3))
         {
-            num = 0;
+            sourceModule = 0;
         }
         else
         {
-            num = module;
+            sourceModule = module;
         }
         var builder = new StringBuilder();
-        var num2 = startDigit;
+        var sourceDigit = startDigit;
         for (var i = startDigit; i < (startDigit + numDigits); i++)
         {
-            if ((num >= 0x19) && (num <= 30) && (startDigit == 0))
+            if ((sourceModule >= 0x19) && (sourceModule <= 30) && (startDigit == 0))
             {
                 switch (i)
                 {
@@ -1734,8 +1728,8 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                         continue;
                 }
             }
-            builder.Append(GetDigit(poolNumber, num, num2));
-            num2++;
+            builder.Append(GetDigit(poolNumber, sourceModule, sourceDigit));
+            sourceDigit++;
         }
         if (builder.ToString().Trim() == ".")
         {
@@ -1761,33 +1755,33 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
         {
             return string.Empty;
         }
-        int num;
+        int sourceModule;
         if (scbd[poolNumber].BoardData[module].Univ && (startDigit > 3) && (startDigit < 10))
         {
-            num = 0;
+            sourceModule = 0;
         }
         else
         {
-            num = module;
+            sourceModule = module;
         }
         // A one-digit request at digit 0 or 2 returns that digit and the next one. For example,
         // lane digits '1','0' give "10", which callers parse as hex.
         if (((startDigit == 0) || (startDigit == 2)) && (numDigits == 1))
         {
-            return string.Format(CultureInfo.InvariantCulture, "{0}{1}", GetDigit(poolNumber, num, startDigit), GetDigit(poolNumber, num, startDigit + 1)).Trim();
+            return string.Format(CultureInfo.InvariantCulture, "{0}{1}", GetDigit(poolNumber, sourceModule, startDigit), GetDigit(poolNumber, sourceModule, startDigit + 1)).Trim();
         }
         var builder = new StringBuilder();
-        var num2 = startDigit;
+        var sourceDigit = startDigit;
         for (var i = startDigit; i < (startDigit + numDigits); i++)
         {
-            if ((colonPos >= 0) && (i == colonPos) && DecPointLit(poolNumber, module, num2))
+            if ((colonPos >= 0) && (i == colonPos) && DecPointLit(poolNumber, module, sourceDigit))
             {
                 builder.Append(':');
             }
             // For modules 25–30 with start digit 0, positions 0 and 2 are skipped without
             // advancing the source digit. A request for 4 digits therefore yields digits 0 and 1
             // only.
-            if ((num >= 0x19) && (num <= 30) && (startDigit == 0))
+            if ((sourceModule >= 0x19) && (sourceModule <= 30) && (startDigit == 0))
             {
                 switch (i)
                 {
@@ -1798,20 +1792,20 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
                         continue;
                 }
             }
-            builder.Append(GetDigit(poolNumber, num, num2));
+            builder.Append(GetDigit(poolNumber, sourceModule, sourceDigit));
             // decPointPos is compared with the loop position, while the lit test uses the source
             // digit.
-            if ((decPointPos >= 0) && (i == decPointPos) && DecPointLit(poolNumber, module, num2))
+            if ((decPointPos >= 0) && (i == decPointPos) && DecPointLit(poolNumber, module, sourceDigit))
             {
                 builder.Append('.');
             }
             // When starting at digit 1, digit 2 is skipped. A request for 3 digits reads digits 1,
             // 3 and 4.
-            if ((num2 == 1) && (startDigit == 1))
+            if ((sourceDigit == 1) && (startDigit == 1))
             {
-                num2++;
+                sourceDigit++;
             }
-            num2++;
+            sourceDigit++;
         }
         if (builder.ToString().Trim() == ".")
         {
@@ -1837,12 +1831,12 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
             var trueCharacter = options.TrueCharacter;
             var startingSegment = options.StartingSegment.GetValueOrDefault();
             var segmentCount = options.SegmentCount;
-            var num3 = scbd[poolNumber].BoardData[module].ModuleData[digit].Value;
-            num3 = num3 << 1;
-            num3 = num3 | (scbd[poolNumber].BoardData[module].ModuleData[digit].DecPoint ? 1 : 0);
+            var segmentBits = scbd[poolNumber].BoardData[module].ModuleData[digit].Value;
+            segmentBits = segmentBits << 1;
+            segmentBits = segmentBits | (scbd[poolNumber].BoardData[module].ModuleData[digit].DecPoint ? 1 : 0);
             for (var i = startingSegment; i < (startingSegment + segmentCount); i++)
             {
-                if ((num3 & (192 >> (i * 2))) != 0)
+                if ((segmentBits & (192 >> (i * 2))) != 0)
                 {
                     builder.Append(trueCharacter);
                 }
@@ -1856,7 +1850,7 @@ internal class WelvanixEnhancedScoreboard : IDisposable, IScoreboardInput
     {
         internal bool IsOdd { get; set; }
 
-        internal uint MapLength { get; set; }
+        internal uint Step { get; set; }
 
         internal uint Mapper { get; set; }
 
