@@ -38,34 +38,34 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 return string.Empty;
             }
 
-            var newList = new List<byte>();
+            var decodedBytes = new List<byte>();
 
             for (int i = startIndex; i< (startIndex+length) ; i++)
             {
-                var currentByte = (char)(ls[i]);
+                var currentByte = ls[i];
                 if (currentByte == 0x7F)
                 {
                     //delete character - We should get another byte with the next
                     i++;
                     if (i >= startIndex + length) break;
-                    currentByte = (char)(ls[i] | 0x80); //MSB needs to be set
+                    currentByte = (byte)(ls[i] | 0x80); //MSB needs to be set
                 }
 
-                newList.Add((byte)currentByte);
+                decodedBytes.Add(currentByte);
             }
 
-            return Encoding.UTF8.GetString(newList.ToArray());
+            return Encoding.UTF8.GetString(decodedBytes.ToArray());
         }
 
         /// <summary>
         /// Fields are counted after the first separator, so index 0 is the text between the first
         /// and second separator. With no separator, IndexOf gives -1 and the whole list is split.
         /// </summary>
-        public static string Subfield(this List<byte> ls, int fieldIndex, char seperator)
+        public static string Subfield(this List<byte> ls, int fieldIndex, char separator)
         {
-            var firstIndex = ls.IndexOf((byte)seperator);
-            var notRequired = ls.SubString(firstIndex+1, ls.Count-firstIndex-1);
-            var fields = notRequired.Split(seperator);
+            var firstIndex = ls.IndexOf((byte)separator);
+            var afterFirstSeparator = ls.SubString(firstIndex+1, ls.Count-firstIndex-1);
+            var fields = afterFirstSeparator.Split(separator);
             if (fieldIndex < fields.Length)
                 return fields[fieldIndex].Trim();
 

@@ -416,7 +416,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                     {
                         // Bit 7 marks a control/address byte that selects the module and mode for
                         // the digit bytes after it. Digit bytes have bit 7 clear.
-                        bool univ = (data & (byte)128) == (byte)128;
+                        bool isControlByte = (data & 128) == 128;
                         // Payload bytes of a 0xFF 0xFE length-prefixed command are stored into cmd
                         // until cmdLength reaches zero. They are not decoded as display data. The
                         // length is a byte, so it always fits the 256-byte buffer.
@@ -455,7 +455,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                         {
                             gotInitFF = true;
                         }
-                        else if (univ)
+                        else if (isControlByte)
                         {
                             // The module being left is finished at this point, so its decoded
                             // digits are checked before currentModule is replaced below.
@@ -495,24 +495,24 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                                     if (CurrentSport[0] == Sport.Diving)
                                     {
                                         // The GetDigits won't work right all the time so we need to trim.
-                                        string judge1Temp = GetDigits(1, 8, 2, -1, -1).Trim();
+                                        string judge1Award = GetDigits(1, 8, 2, -1, -1).Trim();
                                         // The transition of judge 1's award from shown to empty
                                         // marks the next diver, and empty to shown marks the
                                         // scores being posted. Repeats of the same state raise
                                         // nothing.
-                                        if (judge1Temp == string.Empty && judge1 != string.Empty)
+                                        if (judge1Award == string.Empty && judge1 != string.Empty)
                                         {
                                             NextDiver?.Invoke(this, new ScoreboardEventArgs(0));
                                             ShowingDiverPresentation = true;
                                             ShowingDiverScores = false;
                                         }
-                                        else if (judge1Temp != string.Empty && judge1 == string.Empty)
+                                        else if (judge1Award != string.Empty && judge1 == string.Empty)
                                         {
                                             DiverScores?.Invoke(this, new ScoreboardEventArgs(0));
                                             ShowingDiverPresentation = false;
                                             ShowingDiverScores = true;
                                         }
-                                        judge1 = judge1Temp;
+                                        judge1 = judge1Award;
                                     }
 
                                     DetectCurrentSport();
@@ -784,7 +784,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         /// </summary>
         private string GetTime(int module, int count, bool fillWithUniversal = true)
         {
-            if (module > 31) return String.Empty;
+            if (module > Scoreboard.MaxModule) return String.Empty;
             int moduleUsed;
             StringBuilder result = new StringBuilder();
             if (fillWithUniversal && scbd.BoardData[module].Univ)
@@ -796,31 +796,31 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 moduleUsed = module;
             }
 
-            for (int count1 = 4; count1 < count + 4; count1++)
+            for (int digit = 4; digit < count + 4; digit++)
             {
-                if (count1 == 6)
+                if (digit == 6)
                 {
                     // The colon is dropped when the minutes digit before it is blank, so times
                     // under a minute do not show a leading colon.
-                    if (module == 0 || (DecPointLit(0, module, count1) && GetDigit(moduleUsed, count1 - 1) != ' '))
+                    if (module == 0 || (DecPointLit(0, module, digit) && GetDigit(moduleUsed, digit - 1) != ' '))
                     {
                         result.Append(':');
                     }
-                    result.Append(GetDigit(moduleUsed, count1));
+                    result.Append(GetDigit(moduleUsed, digit));
                 }
-                else if (count1 == 7 && (DecPointLit(0, module, count1) || module == 0))
+                else if (digit == 7 && (DecPointLit(0, module, digit) || module == 0))
                 {
-                    result.Append(GetDigit(moduleUsed, count1));
+                    result.Append(GetDigit(moduleUsed, digit));
                     result.Append('.');
                 }
-                else if (count1 == 5 && DecPointLit(0, module, count1))
+                else if (digit == 5 && DecPointLit(0, module, digit))
                 {
-                    result.Append(GetDigit(moduleUsed, count1));
+                    result.Append(GetDigit(moduleUsed, digit));
                     result.Append('.');
                 }
                 else
                 {
-                    result.Append(GetDigit(moduleUsed, count1));
+                    result.Append(GetDigit(moduleUsed, digit));
                 }
             }
             return result.ToString();
@@ -832,18 +832,18 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         /// </summary>
         private string GetSys6PCTime(int module)
         {
-            if (module > 31) return String.Empty;
+            if (module > Scoreboard.MaxModule) return String.Empty;
             var result = new StringBuilder();
-            for (int count1 = 6; count1 < 10; count1++)
+            for (int digit = 6; digit < 10; digit++)
             {
-                if (count1 == 7 && DecPointLit(0, module, count1))
+                if (digit == 7 && DecPointLit(0, module, digit))
                 {
-                    result.Append(GetDigit(module, count1));
+                    result.Append(GetDigit(module, digit));
                     result.Append(':');
                 }
                 else
                 {
-                    result.Append(GetDigit(module, count1));
+                    result.Append(GetDigit(module, digit));
                 }
             }
             return result.ToString();
@@ -856,7 +856,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         /// </summary>
         private string GetDigits(int module, int startDigit, int numDigits, int decPointPos, int colonPos)
         {
-            if (module > 31 || startDigit + numDigits > 30) return String.Empty;
+            if (module > Scoreboard.MaxModule || startDigit + numDigits > Scoreboard.MaxDigit) return String.Empty;
             int moduleUsed;
 
             if (scbd.BoardData[module].Univ && startDigit > 3)
@@ -1285,18 +1285,18 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                         return SynchroData.GetEventTitle(sourceToUse);
                     }
 
-                    if (int.TryParse(GetDigits(module, 1, 2, -1, -1), out int ttNum))
+                    if (int.TryParse(GetDigits(module, 1, 2, -1, -1), out int teamPosition))
                     {
                         switch (code)
                         {
                             case "MM_SY_TM":
-                                return SynchroData.GetTeamName(sourceToUse, (ttNum - 1));
+                                return SynchroData.GetTeamName(sourceToUse, (teamPosition - 1));
                             case "MM_SY_TA":
-                                return SynchroData.GetTeamAbbrev(sourceToUse, (ttNum - 1));
+                                return SynchroData.GetTeamAbbrev(sourceToUse, (teamPosition - 1));
                             case "MM_SY_AT1":
-                                return SynchroData.GetTeamAth1(sourceToUse, (ttNum - 1));
+                                return SynchroData.GetTeamAth1(sourceToUse, (teamPosition - 1));
                             case "MM_SY_AT2":
-                                return SynchroData.GetTeamAth2(sourceToUse, (ttNum - 1));
+                                return SynchroData.GetTeamAth2(sourceToUse, (teamPosition - 1));
                             default:
                                 break;
                         }

@@ -1037,15 +1037,15 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 			// The port can be closed between the event being raised and handled, so the buffer
 			// size is read only while it is open. Read may return fewer bytes than asked, and the
 			// buffer is cut to those.
-			byte[] incomingData = new byte[_gPort.IsOpen ? _gPort.BytesToRead : 0];
+			byte[] buffer = new byte[_gPort.IsOpen ? _gPort.BytesToRead : 0];
 
 			if (_gPort.IsOpen)
 			{
-				Array.Resize(ref incomingData, _gPort.Read(incomingData, 0, incomingData.Length));
+				Array.Resize(ref buffer, _gPort.Read(buffer, 0, buffer.Length));
 
-				for (int i = 0; i < incomingData.Length; ++i)
+				for (int i = 0; i < buffer.Length; ++i)
 				{
-					byte currByte = incomingData[i];
+					byte currByte = buffer[i];
 
 					// Framing is a state machine that lives across DataReceived calls: SYN starts
 					// a packet and ETB ends it. Bytes outside a packet are dropped, and a second

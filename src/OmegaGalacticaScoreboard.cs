@@ -35,7 +35,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         private const int DC4 = 0x14;
 
         /// <summary>
-        /// Upper bound for the laneIndex counted from leading LF bytes; it is checked before
+        /// Upper bound for the lineIndex counted from leading LF bytes; it is checked before
         /// _laneLastWrittenFromWhichLine is indexed.
         /// </summary>
         private const int MaxLaneNumbers = 10;
@@ -77,7 +77,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         private bool _gotStartReaction;
 
         /// <summary>
-        /// Maps each display line (a laneIndex from the leading LF count) to the lane slot it last
+        /// Maps each display line (a lineIndex from the leading LF count) to the lane slot it last
         /// wrote, so a later blank packet for that line can clear the right lane. A value of -1
         /// means the line has not been written yet.
         /// </summary>
@@ -96,7 +96,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             TimerNumber = timerNumber;
 
             //setup the deault lists
-            for (int i = 0; i < 10; i++)
+            for (int i = 0; i < MaxLaneNumbers; i++)
             {
                 _laneNumbers.Add(string.Empty);
                 _placeNumber.Add(string.Empty);
@@ -427,7 +427,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             {
                 var action = code.Split('_')[2];
 
-                int placeNumber;
+                int laneNumber;
 
                 switch (action)
                 {
@@ -468,9 +468,9 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                             {
                                 // The split is looked up by the lane number shown on this module,
                                 // not by the module itself.
-                                if (int.TryParse(_laneNumbers[moduleNumber - 1], out placeNumber))
+                                if (int.TryParse(_laneNumbers[moduleNumber - 1], out laneNumber))
                                 {
-                                    return _splitTimes[placeNumber - 1];
+                                    return _splitTimes[laneNumber - 1];
                                 }
                             }
                         }
@@ -623,9 +623,9 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                                 // previous leader's result at the start.
                                 if (!GotStartReaction && _laneLastWrittenFromWhichLine[0] >= 0)
                                 {
-                                    var lineToWriteTo = _laneLastWrittenFromWhichLine[0];
-                                    _placeNumber[lineToWriteTo] = string.Empty;
-                                    _cumulativeTimes[lineToWriteTo] = string.Empty;
+                                    var lastWrittenLane = _laneLastWrittenFromWhichLine[0];
+                                    _placeNumber[lastWrittenLane] = string.Empty;
+                                    _cumulativeTimes[lastWrittenLane] = string.Empty;
                                 }
                                 // SubString trims, so a field of spaces around "12.0" compares
                                 // equal. That reading marks the timer reset to zero.
@@ -648,24 +648,24 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                             {
                                 //0
                                 //big block time 00023201 1 S0212BC  0.0
-                                if ((packet[3] == 0x32) && (packet[4] == 0x02) && (packet[5] == BS))
+                                if ((packet[3] == 0x32) && (packet[4] == STX) && (packet[5] == BS))
                                 {
                                     // Each leading LF byte adds one to the display line, so after
                                     // this loop byte 6 is the first character of the position
-                                    // field. For example, three LFs give laneIndex 3.
-                                    int laneIndex = 0;
-                                    while (packet[6] == 0x0A)
+                                    // field. For example, three LFs give lineIndex 3.
+                                    int lineIndex = 0;
+                                    while (packet[6] == LF)
                                     {
                                         packet.RemoveAt(6);
-                                        laneIndex++;
+                                        lineIndex++;
                                     }
                                     var posPacketStx = packet.IndexOf(STX, 8);
                                     // The position field runs from index 6 to 5 bytes before the
                                     // second STX. Because SubString's second argument is a length,
                                     // this works only when posPacketStx - 6 bytes fit; otherwise
                                     // SubString returns empty.
-                                    var posFirstInfoChar = posPacketStx - 6;
-                                    var positionNumberString = packet.SubString(6, posFirstInfoChar);
+                                    var positionFieldLength = posPacketStx - 6;
+                                    var positionNumberString = packet.SubString(6, positionFieldLength);
 
                                     if (packet[posPacketStx - 1] == ' ')
                                     {
@@ -674,11 +674,11 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                                         if (positionNumberString == "1" && packet[posPacketStx + 1] == ' ' && packet[posPacketStx + 2] == ' ')
                                         {
                                             //Timer Reset.  2023-8-25 New timer issue with WELVANIX/Galactica timer
-                                            string time0 = packet.SubString(posPacketStx + 1, 12);
+                                            string time = packet.SubString(posPacketStx + 1, 12);
                                             // A time of "0.0" means the console reset. Modes and
                                             // the reaction flag are cleared so the next race
                                             // starts in live-timing state.
-                                            if (time0 == "0.0")
+                                            if (time == "0.0")
                                             {
                                                 StartListMode = false;
                                                 GotStartReaction = false;
@@ -687,19 +687,19 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                                                 ScoreboardReset?.Invoke(this, new ScoreboardEventArgs(0));
                                                 return;
                                             }
-                                            else if (time0 == string.Empty && laneIndex < MaxLaneNumbers)
+                                            else if (time == string.Empty && lineIndex < MaxLaneNumbers)
                                             {
-                                                var lineToWriteTo = _laneLastWrittenFromWhichLine[laneIndex];
+                                                var lastWrittenLane = _laneLastWrittenFromWhichLine[lineIndex];
                                                 // A line that has never been written has no lane to
                                                 // clear.
-                                                if (lineToWriteTo < 0)
+                                                if (lastWrittenLane < 0)
                                                 {
                                                     return;
                                                 }
-                                                _athleteNames[lineToWriteTo] = string.Empty;
-                                                _athleteTeams[lineToWriteTo] = string.Empty;
-                                                _placeNumber[lineToWriteTo] = string.Empty;
-                                                _cumulativeTimes[lineToWriteTo] = time0;
+                                                _athleteNames[lastWrittenLane] = string.Empty;
+                                                _athleteTeams[lastWrittenLane] = string.Empty;
+                                                _placeNumber[lastWrittenLane] = string.Empty;
+                                                _cumulativeTimes[lastWrittenLane] = time;
                                                 return;
                                             }
                                         }
@@ -711,10 +711,10 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                                                 if (packet[posPacketStx + 3] == ' ')
                                                 {
                                                     string time = packet.SubString(posPacketStx + 4, 9);
-                                                    if (time == string.Empty && laneIndex < MaxLaneNumbers)
+                                                    if (time == string.Empty && lineIndex < MaxLaneNumbers)
                                                     {
-                                                        var lineToWriteTo = _laneLastWrittenFromWhichLine[laneIndex];
-                                                        if (lineToWriteTo < 0)
+                                                        var lastWrittenLane = _laneLastWrittenFromWhichLine[lineIndex];
+                                                        if (lastWrittenLane < 0)
                                                         {
                                                             return;
                                                         }
@@ -723,12 +723,12 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                                                         if (positionNumberString == string.Empty)
                                                         {
                                                             //Reset timer at starter change
-                                                            _laneNumbers[lineToWriteTo] = string.Empty;
-                                                            _athleteNames[lineToWriteTo] = string.Empty;
-                                                            _athleteTeams[lineToWriteTo] = string.Empty;
+                                                            _laneNumbers[lastWrittenLane] = string.Empty;
+                                                            _athleteNames[lastWrittenLane] = string.Empty;
+                                                            _athleteTeams[lastWrittenLane] = string.Empty;
                                                         }
-                                                        _placeNumber[lineToWriteTo] = string.Empty;
-                                                        _cumulativeTimes[lineToWriteTo] = time;
+                                                        _placeNumber[lastWrittenLane] = string.Empty;
+                                                        _cumulativeTimes[lastWrittenLane] = time;
                                                         return;
                                                     }
                                                 }
@@ -767,7 +767,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                                                         // Records which lane this display line last filled,
                                                         // so later blank packets for the line clear the same
                                                         // lane.
-                                                        _laneLastWrittenFromWhichLine[laneIndex] = laneNumberInt - 1;
+                                                        _laneLastWrittenFromWhichLine[lineIndex] = laneNumberInt - 1;
                                                         if (positionNumberString == "1")
                                                         {
                                                             // The winner's finish time replaces the running
@@ -845,22 +845,22 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                                             // The record slot is the single character after "TI".
                                             // A digit selects the slot; a value outside 0–2 is
                                             // ignored.
-                                            var identifer = (char)packet[6];
-                                            string idStr = identifer.ToString() ?? "";
+                                            var slotChar = (char)packet[6];
+                                            string slotText = slotChar.ToString() ?? "";
 
                                             // Field 0 is the text between the first and second '|'
                                             // (see Subfield), not the header before the first '|'.
-                                            var ti = packet.Subfield(0, '|');
+                                            var recordTag = packet.Subfield(0, '|');
 
-                                            var temps = packet.Subfield(1, '|');
+                                            var recordTime = packet.Subfield(1, '|');
 
-                                            int tx;
-                                            if (int.TryParse(idStr, out tx))
+                                            int recordSlot;
+                                            if (int.TryParse(slotText, out recordSlot))
                                             {
-                                                if (tx < _recordTags.Count)
+                                                if (recordSlot < _recordTags.Count)
                                                 {
-                                                    _recordTags[tx] = ti;
-                                                    _recordTimes[tx] = temps;
+                                                    _recordTags[recordSlot] = recordTag;
+                                                    _recordTimes[recordSlot] = recordTime;
                                                 }
                                                 return;
                                             }
@@ -959,7 +959,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                                             // to teams and field 4 to names.
                                             var lane = packet.Subfield(1, '|');
                                             var state = packet.Subfield(3, '|');
-                                            var club = packet.Subfield(4, '|');
+                                            var athleteName = packet.Subfield(4, '|');
 
                                             int laneNumber;
                                             if (int.TryParse(lane, out laneNumber))
@@ -967,7 +967,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                                                 if ((laneNumber > 0) && (laneNumber <= _athleteNames.Count))
                                                 {
                                                     _laneNumbers[laneNumber - 1] = lane;
-                                                    _athleteNames[laneNumber - 1] = club;
+                                                    _athleteNames[laneNumber - 1] = athleteName;
                                                     _athleteTeams[laneNumber - 1] = state;
 
                                                     // When a start-list entry arrives after results, the
@@ -996,7 +996,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                                             var lane = packet.Subfield(1, '|');
                                             var index = packet.Subfield(2, '|');
                                             var state = packet.Subfield(3, '|');
-                                            var club = packet.Subfield(4, '|');
+                                            var athleteName = packet.Subfield(4, '|');
                                             var time = packet.Subfield(5, '|');
 
                                             int idx;
@@ -1008,7 +1008,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                                                 {
                                                     _laneNumbers[idx] = lane;
                                                     _placeNumber[idx] = rank;
-                                                    _athleteNames[idx] = club;
+                                                    _athleteNames[idx] = athleteName;
                                                     _athleteTeams[idx] = state;
                                                     _cumulativeTimes[idx] = time;
                                                 }
@@ -1027,7 +1027,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                                             var lane = packet.Subfield(1, '|');
                                             var index = packet.Subfield(2, '|');
                                             var state = packet.Subfield(3, '|');
-                                            var club = packet.Subfield(4, '|');
+                                            var athleteName = packet.Subfield(4, '|');
                                             var time = packet.Subfield(5, '|');
                                             _summaryMode = true;
 
@@ -1038,7 +1038,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                                                 {
                                                     _laneNumbers[idx] = lane;
                                                     _placeNumber[idx] = rank;
-                                                    _athleteNames[idx] = club;
+                                                    _athleteNames[idx] = athleteName;
                                                     _athleteTeams[idx] = state;
                                                     _cumulativeTimes[idx] = time;
                                                 }
@@ -1060,15 +1060,15 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                             var lane = packet.Subfield(0, '|');
                             var time = packet.Subfield(1, '|');
 
-                            int idx;
-                            if (int.TryParse(lane, out idx))
+                            int laneNumber;
+                            if (int.TryParse(lane, out laneNumber))
                             {
-                                if ((idx > 0) && (idx <= _reactionTimes.Count))
+                                if ((laneNumber > 0) && (laneNumber <= _reactionTimes.Count))
                                 {
                                     // Reaction times go into the cumulative-time list, the one TM
                                     // shows outside start-list mode, and set the flag that stops
                                     // the running-time packets from blanking line 0.
-                                    _cumulativeTimes[idx - 1] = time;
+                                    _cumulativeTimes[laneNumber - 1] = time;
                                     GotStartReaction = true;
                                 }
                             }
@@ -1077,13 +1077,13 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                     break;
 
                 case ACK:
-                    if (packet[1] == 0x08)
+                    if (packet[1] == BS)
                     {
                         //check 10's
                         int positionCounter = 0;
                         // The number of leading LF bytes selects the message type: 11 for time of
                         // day with event/heat, 12 for scores, 14 for leader laps.
-                        while (packet[2] == 0x0A)
+                        while (packet[2] == LF)
                         {
                             packet.RemoveAt(2);
                             positionCounter++;

@@ -89,7 +89,7 @@ namespace LanviTia.SynchroMM.Applications.StaticClasses
             // Spaces are removed from both the description and typeName, so "Type A" and "TypeA"
             // match each other. The match is still a case-sensitive substring test.
             var findDevices = devList.Where(f => f.Description != null && f.Description.Replace(" ", "").Contains(typeName)).ToList();
-            var com5400List = new List<string>();
+            var comPorts = new List<string>();
             foreach (var findDevice in findDevices)
             {
                 if (findDevice != null)
@@ -112,12 +112,12 @@ namespace LanviTia.SynchroMM.Applications.StaticClasses
                     // Closing before the next iteration lets the same FTDI instance open the next
                     // device.
                     myFtdiDevice.Close();
-                    com5400List.Add(com);
+                    comPorts.Add(com);
                 }
             }
             // This is an empty list when devices exist but none match; null means the driver or
             // the device query failed.
-            return com5400List;
+            return comPorts;
 
         }
     }
