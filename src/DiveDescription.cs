@@ -109,8 +109,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         /// </summary>
         private static string GetDescription(string diveNumber, string divePos)
         {
-            bool isDive5 = false;
-            bool isDive6 = false;
+            bool isTwisting = false;
+            bool isArmstand = false;
             bool flying = false;
 
             diveNumber = diveNumber.Trim().ToUpper(CultureInfo.InvariantCulture);
@@ -135,13 +135,13 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             // third the half somersaults, the fourth the half twists.
             if (diveNumber.Length == 4)
             {
-                isDive5 = true;
+                isTwisting = true;
             }
             // A leading 6 marks an armstand dive, whose group also comes from the second
             // character.
             if (diveNumber.Substring(0, 1) == "6")
             {
-                isDive6 = true;
+                isArmstand = true;
             }
             // A single character cannot overflow; a non-digit throws FormatException and counts as
             // zero.
@@ -153,7 +153,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             {
                 somersaults = 0;
             }
-            if (isDive5)
+            if (isTwisting)
             {
                 try
                 {
@@ -169,7 +169,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             {
                 // Only three-character numbers that are not armstands can be flying, marked by a 1
                 // in the second place, e.g. "113".
-                flying = (diveNumber.Substring(1, 1) == "1") && !isDive6;
+                flying = (diveNumber.Substring(1, 1) == "1") && !isArmstand;
                 twists = 0;
             }
 
@@ -180,7 +180,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             }
 
             string groupCode;
-            if (isDive5 || isDive6)
+            if (isTwisting || isArmstand)
             {
                 groupCode = diveNumber.Substring(1, 1);
             }
@@ -197,7 +197,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             #region Build Result String
             // Example: "5132" with "D" in long form builds "Forward 1½ Somersaults 1 Twist Free".
             var result = new StringBuilder();
-            if (isDive6)
+            if (isArmstand)
             {
                 result.Append(armstandStr + " ");
             }
@@ -229,7 +229,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                     result.Append("s ");
                 }
             }
-            if (isDive5)
+            if (isTwisting)
             {
                 // Twists are halves too: 1 gives "½ Twist", 2 gives "1 Twist", 3 gives "1½
                 // Twists".

@@ -29,7 +29,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         /// source shows the first event until paired. LoadFromFile accepts only exactly four
         /// entries.
         /// </summary>
-        public static int[] DivingEventToTimerPairings = new int[4];
+        public static int[] DivingEventToTimerPairings = new int[ZalbeTraInput.NumberOfScoreboardInputs];
 
         /// <summary>
         /// Keyed by logo file name without extension. Teams are matched by exact name with the
@@ -76,7 +76,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         /// </summary>
         private static void LoadResultGraphics()
         {
-            string[] about = { ".bmp", ".jpg", ".jpeg", ".gif", ".png" };
+            string[] imageExtensions = { ".bmp", ".jpg", ".jpeg", ".gif", ".png" };
             string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "DisplayLink Library");
             if (Directory.Exists(Path.Combine(folder, "TemplateLogos")))
             {
@@ -84,7 +84,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 foreach (var info in dir.GetFileSystemInfos().ToList())
                 {
                     string code = Path.GetFileNameWithoutExtension(info.FullName);
-                    if (about.Contains(info.Extension.ToLowerInvariant()) && !flagGraphics.ContainsKey(code))
+                    if (imageExtensions.Contains(info.Extension.ToLowerInvariant()) && !flagGraphics.ContainsKey(code))
                     {
                         flagGraphics.Add(code, Welvanix.DisplayLink.Interfaces.DataRouter.ImageFast.FromFile(info.FullName) as Bitmap);
                     }
@@ -284,12 +284,12 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             var divers = from x in element.Descendants("diver") select x;
             try
             {
-                foreach (var divingent in divers)
+                foreach (var diverElement in divers)
                 {
                     Diver diver = new Diver();
-                    diver.LastName = divingent.Element("lastname").Value;
-                    diver.FirstName = divingent.Element("firstname").Value;
-                    diver.Team = divingent.Element("team").Value;
+                    diver.LastName = diverElement.Element("lastname").Value;
+                    diver.FirstName = diverElement.Element("firstname").Value;
+                    diver.Team = diverElement.Element("team").Value;
                     evt.Add(diver);
                 }
             }
@@ -428,14 +428,14 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                         {
                             DivingEventToTimerPairings = ((string)root.Element("pairings")).Split(',').Select(p => int.Parse(p, CultureInfo.InvariantCulture)).ToArray();
                             // Any count other than four is reset to four zeros.
-                            if (DivingEventToTimerPairings.Length != 4)
+                            if (DivingEventToTimerPairings.Length != ZalbeTraInput.NumberOfScoreboardInputs)
                             {
-                                DivingEventToTimerPairings = new int[4];
+                                DivingEventToTimerPairings = new int[ZalbeTraInput.NumberOfScoreboardInputs];
                             }
                         }
                         catch (Exception)
                         {
-                            DivingEventToTimerPairings = new int[4];
+                            DivingEventToTimerPairings = new int[ZalbeTraInput.NumberOfScoreboardInputs];
                         }
 
                         try
@@ -479,9 +479,9 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             // returns null.
             if (code == null)
                 return null;
-            Bitmap Result;
-            flagGraphics.TryGetValue(code, out Result);
-            return Result;
+            Bitmap graphic;
+            flagGraphics.TryGetValue(code, out graphic);
+            return graphic;
         }
 
         /// <summary>
@@ -501,14 +501,14 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             var currentEvent = Events[slot];
 
             // module is one-based: module 1 is the first diver in the paired event. That diver's
-            // team name is used as the logo file name.
-            int currentModule = module - 1;
-            if (currentModule >= 0 && currentModule < currentEvent.Count)
+            // team name is used as the logo teamName name.
+            int diverIndex = module - 1;
+            if (diverIndex >= 0 && diverIndex < currentEvent.Count)
             {
-                string file = currentEvent[currentModule].Team;
-                if (file == null)
+                string teamName = currentEvent[diverIndex].Team;
+                if (teamName == null)
                     return null;
-                flagGraphics.TryGetValue(file, out logo);
+                flagGraphics.TryGetValue(teamName, out logo);
             }
 
             return logo;

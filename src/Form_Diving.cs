@@ -243,16 +243,16 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             // Every item must contain '('. The text before it is drawn left and the rest
             // right-aligned: "Last Name (Doe)" gives "Last Name " and "(Doe)".
             string s = ComboBoxNameFormat.Items[e.Index] as string;
-            string n = s.Substring(0, s.IndexOf('('));
-            string ex = s.Substring(s.IndexOf('('));
+            string formatName = s.Substring(0, s.IndexOf('('));
+            string example = s.Substring(s.IndexOf('('));
 
             using (SolidBrush brush = new SolidBrush(e.ForeColor))
             using (StringFormat sf = new StringFormat())
             {
-                e.Graphics.DrawString(n, e.Font, brush, e.Bounds);
+                e.Graphics.DrawString(formatName, e.Font, brush, e.Bounds);
 
                 sf.Alignment = StringAlignment.Far;
-                e.Graphics.DrawString(ex, e.Font, brush, e.Bounds, sf);
+                e.Graphics.DrawString(example, e.Font, brush, e.Bounds, sf);
             }
         }
 
@@ -415,22 +415,22 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         /// <summary>
         /// Setting -1 makes the shared pairing handler store -1 for this timer.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void ButtonClear1_Click(object sender, EventArgs e)
         {
             ComboBoxPairing1.SelectedIndex = -1;
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void ButtonClear2_Click(object sender, EventArgs e)
         {
             ComboBoxPairing2.SelectedIndex = -1;
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void ButtonClear3_Click(object sender, EventArgs e)
         {
             ComboBoxPairing3.SelectedIndex = -1;
         }
 
-        private void button4_Click(object sender, EventArgs e)
+        private void ButtonClear4_Click(object sender, EventArgs e)
         {
             ComboBoxPairing4.SelectedIndex = -1;
         }
@@ -452,23 +452,22 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             }
         }
 
-        private void button1_Click_1(object sender, EventArgs e)
+        private void button1_Click(object sender, EventArgs e)
         {
-            // This local dialog hides the openFileDialog1 field, which the browse buttons use.
-            OpenFileDialog openFileDialog1 = new OpenFileDialog();
+            OpenFileDialog ofd = new OpenFileDialog();
             string nameFilter = "Diving Names | *.xml;*.txt";
             nameFilter += "|Text Files (*.txt)|*.txt|XML Files (*.xml)|*.xml";
-            openFileDialog1.Filter = nameFilter;
+            ofd.Filter = nameFilter;
 
-            openFileDialog1.Title = "Select Diving Names Text File";
-            openFileDialog1.Multiselect = false;
-            openFileDialog1.RestoreDirectory = true;
+            ofd.Title = "Select Diving Names Text File";
+            ofd.Multiselect = false;
+            ofd.RestoreDirectory = true;
 
-            if (openFileDialog1.ShowDialog() == DialogResult.OK)
+            if (ofd.ShowDialog() == DialogResult.OK)
             {
                 bool fileIsXml = false;
                 //check first line for xml header
-                using (System.IO.StreamReader sr = System.IO.File.OpenText(openFileDialog1.FileName))
+                using (System.IO.StreamReader sr = System.IO.File.OpenText(ofd.FileName))
                 {
                     string s = sr.ReadLine();
                     // Any first line containing "xml", case-sensitive, selects the XML path. A
@@ -479,22 +478,22 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 
                 if (fileIsXml)
                 {
-                    DivingEvent de = DivingData.LoadEventFromXML(openFileDialog1.FileName);
-                    if (de != null)
+                    DivingEvent importedEvent = DivingData.LoadEventFromXML(ofd.FileName);
+                    if (importedEvent != null)
                     {
-                        // The shadow list is reloaded from de directly and the count taken from
-                        // de, whatever the list box selection ends up being.
-                        listBox1.SelectedItem = de;
+                        // The shadow list is reloaded from importedEvent directly and the count taken
+                        // from importedEvent, whatever the list box selection ends up being.
+                        listBox1.SelectedItem = importedEvent;
                         listBox1_SelectedIndexChanged(null, null);
                         fillPairingCombos();
 
                         dataGridView1.DataSource = null;
                         shadowDiverList.Clear();
-                        foreach (Diver d in de)
+                        foreach (Diver d in importedEvent)
                             shadowDiverList.Add(d.Clone() as Diver);
                         dataGridView1.DataSource = shadowDiverList;
 
-                        LabelDiverCount.Text = string.Format("Divers In Event: {0}", de.Count);
+                        LabelDiverCount.Text = string.Format("Divers In Event: {0}", importedEvent.Count);
                     }
                     else
                         MessageBox.Show(this, "This XML file is not a proper dive list.");
@@ -510,7 +509,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                     fillPairingCombos();
 
                     //open the file and read all non empty lines.
-                    using (System.IO.StreamReader sr = System.IO.File.OpenText(openFileDialog1.FileName))
+                    using (System.IO.StreamReader sr = System.IO.File.OpenText(ofd.FileName))
                     {
                         string s;
                         while ((s = sr.ReadLine()) != null)
@@ -543,7 +542,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             }
         }
 
-        private void button2_Click_1(object sender, EventArgs e)
+        private void button2_Click(object sender, EventArgs e)
         {
             SaveFileDialog sfd = new SaveFileDialog();
             sfd.Title = "Save Diving Event to XML";
@@ -631,20 +630,20 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 
         #endregion
 
-        private void button3_Click_1(object sender, EventArgs e)
+        private void button3_Click(object sender, EventArgs e)
         {
             // Only DivingData is updated here. This handler does not call SaveDataToDisk.
             DivingData.StrikethroughCastOut = CheckBoxStrikethroughCastOut.Checked;
             DivingData.FadeCastOut = CheckBoxFadeCastOut.Checked;
         }
 
-        private void button4_Click_1(object sender, EventArgs e)
+        private void button4_Click(object sender, EventArgs e)
         {
             CheckBoxStrikethroughCastOut.Checked = DivingData.StrikethroughCastOut;
             CheckBoxFadeCastOut.Checked = DivingData.FadeCastOut;
         }
 
-        private void comboBox1_DrawItem(object sender, DrawItemEventArgs e)
+        private void ComboBoxNameCasing_DrawItem(object sender, DrawItemEventArgs e)
         {
             e.DrawBackground();
             if (e.State == DrawItemState.Focus) e.DrawFocusRectangle();
@@ -674,8 +673,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             // Minimum..Maximum.
             f.NumericDisplayTime.Value = (decimal)dlc.Config.GetValue("DivingResults", string.Format("DisplayTimeDiving{0}", timerIndex), 0.5);
             f.ComboBoxDisplayMode.SelectedIndex = dlc.Config.GetValue("DivingResults", string.Format("DisplayModeDiving{0}", timerIndex), 0);
-            f.NumericCutOff.Value = (decimal)dlc.Config.GetValue("DivingResults", string.Format("CutOffDiving{0}", timerIndex), 1);
-            f.NumericItemCount.Value = (decimal)dlc.Config.GetValue("DivingResults", string.Format("ItemCountDiving{0}", timerIndex), 1);
+            f.NumericCutOff.Value = dlc.Config.GetValue("DivingResults", string.Format("CutOffDiving{0}", timerIndex), 1);
+            f.NumericItemCount.Value = dlc.Config.GetValue("DivingResults", string.Format("ItemCountDiving{0}", timerIndex), 1);
 
             if (f.ShowDialog() == DialogResult.OK)
             {
@@ -1104,7 +1103,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ButtonClear4.TabIndex = 11;
             this.ButtonClear4.Text = "Clear";
             this.ButtonClear4.UseVisualStyleBackColor = true;
-            this.ButtonClear4.Click += new System.EventHandler(this.button4_Click);
+            this.ButtonClear4.Click += new System.EventHandler(this.ButtonClear4_Click);
             // 
             // ButtonClear3
             // 
@@ -1115,7 +1114,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ButtonClear3.TabIndex = 10;
             this.ButtonClear3.Text = "Clear";
             this.ButtonClear3.UseVisualStyleBackColor = true;
-            this.ButtonClear3.Click += new System.EventHandler(this.button3_Click);
+            this.ButtonClear3.Click += new System.EventHandler(this.ButtonClear3_Click);
             // 
             // ButtonClear2
             // 
@@ -1126,7 +1125,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ButtonClear2.TabIndex = 9;
             this.ButtonClear2.Text = "Clear";
             this.ButtonClear2.UseVisualStyleBackColor = true;
-            this.ButtonClear2.Click += new System.EventHandler(this.button2_Click);
+            this.ButtonClear2.Click += new System.EventHandler(this.ButtonClear2_Click);
             // 
             // ButtonClear1
             // 
@@ -1137,7 +1136,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ButtonClear1.TabIndex = 8;
             this.ButtonClear1.Text = "Clear";
             this.ButtonClear1.UseVisualStyleBackColor = true;
-            this.ButtonClear1.Click += new System.EventHandler(this.button1_Click);
+            this.ButtonClear1.Click += new System.EventHandler(this.ButtonClear1_Click);
             // 
             // ComboBoxPairing4
             // 
@@ -1241,7 +1240,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.button1.TabIndex = 13;
             this.button1.Text = "Import";
             this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click_1);
+            this.button1.Click += new System.EventHandler(this.button1_Click);
             // 
             // LabelDiverCount
             // 
@@ -1262,7 +1261,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.button2.TabIndex = 15;
             this.button2.Text = "Export";
             this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click_1);
+            this.button2.Click += new System.EventHandler(this.button2_Click);
             // 
             // groupBox2
             // 
@@ -1383,7 +1382,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.button4.TabIndex = 3;
             this.button4.Text = "Revert";
             this.button4.UseVisualStyleBackColor = true;
-            this.button4.Click += new System.EventHandler(this.button4_Click_1);
+            this.button4.Click += new System.EventHandler(this.button4_Click);
             // 
             // button3
             // 
@@ -1394,7 +1393,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.button3.TabIndex = 2;
             this.button3.Text = "Save";
             this.button3.UseVisualStyleBackColor = true;
-            this.button3.Click += new System.EventHandler(this.button3_Click_1);
+            this.button3.Click += new System.EventHandler(this.button3_Click);
             // 
             // CheckBoxFadeCastOut
             // 
@@ -1432,7 +1431,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ComboBoxNameCasing.Name = "ComboBoxNameCasing";
             this.ComboBoxNameCasing.Size = new System.Drawing.Size(523, 27);
             this.ComboBoxNameCasing.TabIndex = 19;
-            this.ComboBoxNameCasing.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.comboBox1_DrawItem);
+            this.ComboBoxNameCasing.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.ComboBoxNameCasing_DrawItem);
             this.ComboBoxNameCasing.SelectedIndexChanged += new System.EventHandler(this.ComboBoxNameCasing_SelectedIndexChanged);
             // 
             // label2

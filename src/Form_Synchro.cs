@@ -53,8 +53,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         private void button1_Click(object sender, EventArgs e)
         {
             OpenFileDialog ofd = new OpenFileDialog();
-            string ff = "Synchro Teams | *.xml";
-            ofd.Filter = ff;
+            ofd.Filter = "Synchro Teams | *.xml";
             ofd.Title = "Select Synchro Teams File";
             ofd.Multiselect = false;
             ofd.RestoreDirectory = true;
@@ -75,8 +74,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 // then saves the enlarged event list to disk.
                 dataGridView1.DataSource = null;
                 shadowSynchroTeams.Clear();
-                foreach (SynchroTeam span in imported)
-                    shadowSynchroTeams.Add(span.Clone() as SynchroTeam);
+                foreach (SynchroTeam team in imported)
+                    shadowSynchroTeams.Add(team.Clone() as SynchroTeam);
                 dataGridView1.DataSource = shadowSynchroTeams;
 
                 LabelTeamCount.Text = string.Format("Teams In Event: {0}", shadowSynchroTeams.Count);
@@ -101,8 +100,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 dataGridView1.DataSource = null;
                 shadowSynchroTeams.Clear();
                 // Cloning keeps grid edits out of the live event until saved.
-                foreach (SynchroTeam span in currentEvent)
-                    shadowSynchroTeams.Add(span.Clone() as SynchroTeam);
+                foreach (SynchroTeam team in currentEvent)
+                    shadowSynchroTeams.Add(team.Clone() as SynchroTeam);
                 dataGridView1.DataSource = shadowSynchroTeams;
                 TextBoxEventTitle.Focus();
                 LabelTeamCount.Text = string.Format ("Teams In Event: {0}", shadowSynchroTeams.Count);
@@ -141,8 +140,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             TextBoxEventTitle.Text = currentEvent.EventTitle;
             dataGridView1.DataSource = null;
             shadowSynchroTeams.Clear();
-            foreach (SynchroTeam span in currentEvent)
-                shadowSynchroTeams.Add(span.Clone() as SynchroTeam);
+            foreach (SynchroTeam team in currentEvent)
+                shadowSynchroTeams.Add(team.Clone() as SynchroTeam);
             dataGridView1.DataSource = shadowSynchroTeams;
             SomethingChanged = false;
             LabelTeamCount.Text = string.Format("Teams In Event: {0}", shadowSynchroTeams.Count);
@@ -153,8 +152,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             // Clones go back into the live event, so later grid edits cannot reach saved teams
             // before the next save.
             currentEvent.Clear();
-            foreach (SynchroTeam span in shadowSynchroTeams)
-                currentEvent.Add(span.Clone() as SynchroTeam);
+            foreach (SynchroTeam team in shadowSynchroTeams)
+                currentEvent.Add(team.Clone() as SynchroTeam);
             currentEvent.EventTitle = TextBoxEventTitle.Text;
             SomethingChanged = false;
             fillPairingCombos();
@@ -237,7 +236,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 ComboBoxPairing4.SelectedIndex = SynchroData.SynchroEventToTimerPairings[3];
         }
 
-        private void ComboBoxPairing1_SelectedIndexChanged(object sender, EventArgs e)
+        private void ComboBoxPairing_SelectedIndexChanged(object sender, EventArgs e)
         {
             // All four pairing combos share this handler. The Tag "1" to "4" picks the slot in
             // SynchroEventToTimerPairings, so ComboBoxPairing3 (Tag "3") writes slot 2. A cleared
@@ -283,12 +282,12 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             ComboBoxPairing2.Items.Clear();
             ComboBoxPairing3.Items.Clear();
             ComboBoxPairing4.Items.Clear();
-            foreach (SynchroEvent span in SynchroData.Events)
+            foreach (SynchroEvent evt in SynchroData.Events)
             {
-                ComboBoxPairing1.Items.Add(span.EventTitle);
-                ComboBoxPairing2.Items.Add(span.EventTitle);
-                ComboBoxPairing3.Items.Add(span.EventTitle);
-                ComboBoxPairing4.Items.Add(span.EventTitle);
+                ComboBoxPairing1.Items.Add(evt.EventTitle);
+                ComboBoxPairing2.Items.Add(evt.EventTitle);
+                ComboBoxPairing3.Items.Add(evt.EventTitle);
+                ComboBoxPairing4.Items.Add(evt.EventTitle);
             }
 
             // An index is put back only if that many items still exist. A stored -1 always passes
@@ -420,9 +419,9 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.button1 = new System.Windows.Forms.Button();
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
             this.TeamAbbrev = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.LastName = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.FirstName = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.Team = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.TeamName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.Athletes1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.Athletes2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ButtonAddEvent = new System.Windows.Forms.Button();
             this.ButtonRevert = new System.Windows.Forms.Button();
             this.ButtonSaveAndSend = new System.Windows.Forms.Button();
@@ -471,9 +470,9 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridView1.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.TeamAbbrev,
-            this.LastName,
-            this.FirstName,
-            this.Team});
+            this.TeamName,
+            this.Athletes1,
+            this.Athletes2});
             this.dataGridView1.Enabled = false;
             this.dataGridView1.Location = new System.Drawing.Point(157, 51);
             this.dataGridView1.Name = "dataGridView1";
@@ -489,24 +488,24 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.TeamAbbrev.Name = "TeamAbbrev";
             this.TeamAbbrev.Width = 60;
             // 
-            // LastName
+            // TeamName
             // 
-            this.LastName.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.LastName.DataPropertyName = "TeamName";
-            this.LastName.HeaderText = "Team Name";
-            this.LastName.Name = "LastName";
+            this.TeamName.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
+            this.TeamName.DataPropertyName = "TeamName";
+            this.TeamName.HeaderText = "Team Name";
+            this.TeamName.Name = "TeamName";
             // 
-            // FirstName
+            // Athletes1
             // 
-            this.FirstName.DataPropertyName = "Athletes1";
-            this.FirstName.HeaderText = "Athletes 1-4";
-            this.FirstName.Name = "FirstName";
+            this.Athletes1.DataPropertyName = "Athletes1";
+            this.Athletes1.HeaderText = "Athletes 1-4";
+            this.Athletes1.Name = "Athletes1";
             // 
-            // Team
+            // Athletes2
             // 
-            this.Team.DataPropertyName = "Athletes2";
-            this.Team.HeaderText = "Athletes 5-8";
-            this.Team.Name = "Team";
+            this.Athletes2.DataPropertyName = "Athletes2";
+            this.Athletes2.HeaderText = "Athletes 5-8";
+            this.Athletes2.Name = "Athletes2";
             // 
             // ButtonAddEvent
             // 
@@ -689,7 +688,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ComboBoxPairing4.Size = new System.Drawing.Size(355, 21);
             this.ComboBoxPairing4.TabIndex = 7;
             this.ComboBoxPairing4.Tag = "4";
-            this.ComboBoxPairing4.SelectedIndexChanged += new System.EventHandler(this.ComboBoxPairing1_SelectedIndexChanged);
+            this.ComboBoxPairing4.SelectedIndexChanged += new System.EventHandler(this.ComboBoxPairing_SelectedIndexChanged);
             // 
             // LabelTimer4
             // 
@@ -711,7 +710,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ComboBoxPairing3.Size = new System.Drawing.Size(355, 21);
             this.ComboBoxPairing3.TabIndex = 5;
             this.ComboBoxPairing3.Tag = "3";
-            this.ComboBoxPairing3.SelectedIndexChanged += new System.EventHandler(this.ComboBoxPairing1_SelectedIndexChanged);
+            this.ComboBoxPairing3.SelectedIndexChanged += new System.EventHandler(this.ComboBoxPairing_SelectedIndexChanged);
             // 
             // LabelTimer3
             // 
@@ -733,7 +732,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ComboBoxPairing2.Size = new System.Drawing.Size(355, 21);
             this.ComboBoxPairing2.TabIndex = 3;
             this.ComboBoxPairing2.Tag = "2";
-            this.ComboBoxPairing2.SelectedIndexChanged += new System.EventHandler(this.ComboBoxPairing1_SelectedIndexChanged);
+            this.ComboBoxPairing2.SelectedIndexChanged += new System.EventHandler(this.ComboBoxPairing_SelectedIndexChanged);
             // 
             // LabelTimer2
             // 
@@ -760,7 +759,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ComboBoxPairing1.Size = new System.Drawing.Size(355, 21);
             this.ComboBoxPairing1.TabIndex = 1;
             this.ComboBoxPairing1.Tag = "1";
-            this.ComboBoxPairing1.SelectedIndexChanged += new System.EventHandler(this.ComboBoxPairing1_SelectedIndexChanged);
+            this.ComboBoxPairing1.SelectedIndexChanged += new System.EventHandler(this.ComboBoxPairing_SelectedIndexChanged);
             // 
             // LabelTimer1
             // 
@@ -842,9 +841,9 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         private System.Windows.Forms.ListBox listBox1;
         private System.Windows.Forms.Label LabelTeamCount;
         private System.Windows.Forms.DataGridViewTextBoxColumn TeamAbbrev;
-        private System.Windows.Forms.DataGridViewTextBoxColumn LastName;
-        private System.Windows.Forms.DataGridViewTextBoxColumn FirstName;
-        private System.Windows.Forms.DataGridViewTextBoxColumn Team;
+        private System.Windows.Forms.DataGridViewTextBoxColumn TeamName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Athletes1;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Athletes2;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Button ButtonClear4;
         private System.Windows.Forms.Button ButtonClear3;

@@ -23,7 +23,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         /// Indexed by source; each value is an index into Events, -1 when cleared. LoadFromFile
         /// accepts only exactly four entries.
         /// </summary>
-        public static int[] SynchroEventToTimerPairings = new int[4];
+        public static int[] SynchroEventToTimerPairings = new int[ZalbeTraInput.NumberOfScoreboardInputs];
 
         private static Dictionary<string, TemplateDataItem> availableItems = new Dictionary<string, TemplateDataItem>();
         public static Dictionary<string, TemplateDataItem> AvailableItems { get { return availableItems; } }
@@ -242,14 +242,14 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                         try
                         {
                             SynchroEventToTimerPairings = ((string)root.Element("pairings")).Split(',').Select(p => int.Parse(p, CultureInfo.InvariantCulture)).ToArray();
-                            if (SynchroEventToTimerPairings.Length != 4)
+                            if (SynchroEventToTimerPairings.Length != ZalbeTraInput.NumberOfScoreboardInputs)
                             {
-                                SynchroEventToTimerPairings = new int[4];
+                                SynchroEventToTimerPairings = new int[ZalbeTraInput.NumberOfScoreboardInputs];
                             }
                         }
                         catch (Exception)
                         {
-                            SynchroEventToTimerPairings = new int[4];
+                            SynchroEventToTimerPairings = new int[ZalbeTraInput.NumberOfScoreboardInputs];
                         }
                     }
                 }

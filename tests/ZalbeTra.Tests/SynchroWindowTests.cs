@@ -78,7 +78,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
                 var grid = Ctl<DataGridView>(form, "dataGridView1");
                 var save = Ctl<Button>(form, "ButtonSaveAndSend");
                 Ctl<ListBox>(form, "listBox1").SelectedIndex = 1;
-                grid.Rows[1].Cells["LastName"].Value = "Sirens";
+                grid.Rows[1].Cells["TeamName"].Value = "Sirens";
                 Assert.Equal("Mermaids", team[1].TeamName);
                 Click(form, "ButtonRevert");
                 Assert.Equal(new[] { "Aqua Club", "Mermaids" }, Names(form));
@@ -90,7 +90,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
                 Assert.True(save.Enabled);
                 Click(form, "ButtonRevert");
 
-                grid.Rows[1].Cells["LastName"].Value = "Sirens";
+                grid.Rows[1].Cells["TeamName"].Value = "Sirens";
                 Assert.True(save.Enabled);
                 Ctl<TextBox>(form, "TextBoxEventTitle").Text = "Team Free - Final";
                 Click(form, "ButtonSaveAndSend");
@@ -109,7 +109,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
                 Assert.True(save.Enabled);
                 Click(form, "ButtonRevert");
 
-                // A cleared list can be saved (S18).
+                // A cleared list can be saved.
                 Click(form, "ButtonClearList");
                 Assert.Equal("Teams In Event: 0", Label(form));
                 Click(form, "ButtonSaveAndSend");
@@ -130,7 +130,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
                 Application.DoEvents();
                 var grid = Ctl<DataGridView>(form, "dataGridView1");
                 RowMenu(grid, 0).Items["insertRowToolStripMenuItem"].PerformClick();
-                grid.Rows[0].Cells["LastName"].Value = "Sirens";
+                grid.Rows[0].Cells["TeamName"].Value = "Sirens";
                 Click(form, "ButtonSaveAndSend");
                 Assert.Equal(new[] { "Sirens" }, empty.Select(x => x.TeamName));
             }
@@ -184,7 +184,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
                 Assert.Equal(-1, Ctl<ComboBox>(form, "ComboBoxPairing3").SelectedIndex);
                 Assert.Equal(new[] { 1, 2, -1, 2 }, SynchroData.SynchroEventToTimerPairings);
 
-                // Deleting the first event keeps timer 1 on "Team Free" and the others on "Duet" (S19).
+                // Deleting the first event keeps timer 1 on "Team Free" and the others on "Duet".
                 Ctl<ListBox>(form, "listBox1").SelectedIndex = 0;
                 Ctl<ListBox>(form, "listBox1").ContextMenuStrip.Items["deleteEventToolStripMenuItem"].PerformClick();
                 Assert.Equal(new[] { 0, 1, -1, 1 }, SynchroData.SynchroEventToTimerPairings);
