@@ -608,7 +608,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ButtonRequestRange.TabIndex = 12;
             this.ButtonRequestRange.Text = "Request Range";
             this.ButtonRequestRange.UseVisualStyleBackColor = true;
-            this.ButtonRequestRange.Click += new System.EventHandler(this.button2_Click);
+            this.ButtonRequestRange.Click += new System.EventHandler(this.ButtonRequestRange_Click);
             // 
             // NumericRangeLast
             // 
@@ -777,7 +777,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ComboBoxNameCasing.Name = "ComboBoxNameCasing";
             this.ComboBoxNameCasing.Size = new System.Drawing.Size(213, 21);
             this.ComboBoxNameCasing.TabIndex = 11;
-            this.ComboBoxNameCasing.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.comboBox1_DrawItem);
+            this.ComboBoxNameCasing.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.ComboBoxNameCasing_DrawItem);
             // 
             // label28
             // 
@@ -860,7 +860,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ComboBoxNameFormat.Name = "ComboBoxNameFormat";
             this.ComboBoxNameFormat.Size = new System.Drawing.Size(213, 21);
             this.ComboBoxNameFormat.TabIndex = 5;
-            this.ComboBoxNameFormat.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.comboBox3_DrawItem);
+            this.ComboBoxNameFormat.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.ComboBoxNameFormat_DrawItem);
             // 
             // label8
             // 
@@ -883,7 +883,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ComboBoxNameDataSource.Name = "ComboBoxNameDataSource";
             this.ComboBoxNameDataSource.Size = new System.Drawing.Size(213, 21);
             this.ComboBoxNameDataSource.TabIndex = 3;
-            this.ComboBoxNameDataSource.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.comboBox2_DrawItem);
+            this.ComboBoxNameDataSource.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.ComboBoxDataSource_DrawItem);
             // 
             // label7
             // 
@@ -906,7 +906,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ComboBoxEventHeatDataSource.Name = "ComboBoxEventHeatDataSource";
             this.ComboBoxEventHeatDataSource.Size = new System.Drawing.Size(213, 21);
             this.ComboBoxEventHeatDataSource.TabIndex = 1;
-            this.ComboBoxEventHeatDataSource.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.comboBox2_DrawItem);
+            this.ComboBoxEventHeatDataSource.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.ComboBoxDataSource_DrawItem);
             // 
             // label6
             // 
@@ -1604,7 +1604,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.CheckBoxEventChange.TabIndex = 3;
             this.CheckBoxEventChange.Text = "On Event Change:";
             this.CheckBoxEventChange.UseVisualStyleBackColor = true;
-            this.CheckBoxEventChange.CheckedChanged += new System.EventHandler(this.CheckBoxEvtHt_CheckedChanged);
+            this.CheckBoxEventChange.CheckedChanged += new System.EventHandler(this.CheckBoxEventChange_CheckedChanged);
             // 
             // CheckBoxBlank
             // 

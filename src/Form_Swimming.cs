@@ -156,7 +156,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             }
         }
 
-        private void comboBox3_DrawItem(object sender, DrawItemEventArgs e)
+        private void ComboBoxNameFormat_DrawItem(object sender, DrawItemEventArgs e)
         {
             e.DrawBackground();
             if (e.State == DrawItemState.Focus)
@@ -178,7 +178,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             }
         }
 
-        private void comboBox2_DrawItem(object sender, DrawItemEventArgs e)
+        private void ComboBoxDataSource_DrawItem(object sender, DrawItemEventArgs e)
         {
             // Owner-drawn combos draw only the text. e.Index is below 0 when there is no item to
             // draw.
@@ -366,7 +366,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.TextBoxRecord2.Text = string.Empty;
             this.TextBoxRecord3.Text = string.Empty;
             this.TextBoxRecord4.Text = string.Empty;
-            for (var i = 0; i < 12; i++)
+            for (var i = 0; i < Heat.LANE_COUNT; i++)
             {
                 this.shadowHeatData.Add(new Lane(i + 1));
             }
@@ -456,7 +456,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         private void ButtonClear_Click(object sender, EventArgs e)
         {
             this.shadowHeatData.Clear();
-            for (var i = 0; i < 12; i++)
+            for (var i = 0; i < Heat.LANE_COUNT; i++)
             {
                 this.shadowHeatData.Add(new Lane(i + 1));
             }
@@ -528,7 +528,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 
             // Source 0 is the timer (automatic). In that mode the manual event/heat numerics are
             // disabled and the Event/Heat Control tab is removed.
-            if(SwimmingData.EventHeatDataSource == 0)
+            if(SwimmingData.EventHeatDataSource == (int)SwimmingData.EventHeatSource.Timer)
             {
                 this.NumericEvent1.Enabled = false;
                 this.NumericEvent2.Enabled = false;
@@ -617,7 +617,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             SwimmingData.NameDataSource = this.ComboBoxNameDataSource.SelectedIndex;
             SwimmingData.NameCasing = (NameCasing)this.ComboBoxNameCasing.SelectedIndex;
             SwimmingData.FirstLaneOne = this.RadioButtonFirstLaneOne.Checked;
-            if (SwimmingData.EventHeatDataSource == 0)
+            if (SwimmingData.EventHeatDataSource == (int)SwimmingData.EventHeatSource.Timer)
             {
                 this.NumericEvent1.Enabled = false;
                 this.NumericEvent2.Enabled = false;
@@ -648,7 +648,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             foreach (IScoreboardInput scoreboard in this.owner.scoreboardInputs)
             {
                 // Manual selection is on only for source 1, the DisplayLink computer.
-                scoreboard.ManualEventHeatSelection = (SwimmingData.EventHeatDataSource == 1);
+                scoreboard.ManualEventHeatSelection = (SwimmingData.EventHeatDataSource == (int)SwimmingData.EventHeatSource.Manual);
             }
 
             this.UpdateHeatDataGrid(this.currentEventNumber, this.currentHeatNumber);
@@ -873,7 +873,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             }
         }
 
-        private void CheckBoxEvtHt_CheckedChanged(object sender, EventArgs e)
+        private void CheckBoxEventChange_CheckedChanged(object sender, EventArgs e)
         {
             if ((sender as CheckBox).Checked)
             {
@@ -1016,7 +1016,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         /// <summary>
         /// Same signature as UpdateHeatData so the method can re-post itself through BeginInvoke.
         /// </summary>
-        private delegate void UpdateHeatDataGridDelegate(object sender, EventHeatChangeEventArgs eventHeatChangeEventArgs);
+        private delegate void UpdateHeatDataDelegate(object sender, EventHeatChangeEventArgs eventHeatChangeEventArgs);
 
         private void UpdateHeatData(object sender, EventHeatChangeEventArgs eventHeatChangeEventArgs)
         {
@@ -1024,8 +1024,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             // BeginInvoke so the controls are only touched on the UI thread.
             if (this.InvokeRequired)
             {
-                var delegated = new UpdateHeatDataGridDelegate(this.UpdateHeatData);
-                this.BeginInvoke(delegated, new[]{sender, eventHeatChangeEventArgs});
+                this.BeginInvoke(new UpdateHeatDataDelegate(this.UpdateHeatData), new[]{sender, eventHeatChangeEventArgs});
             }
             else
             {
@@ -1162,7 +1161,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 
         }
         private bool _runningRangeTransfer;
-        private void button2_Click(object sender, EventArgs e)
+        private void ButtonRequestRange_Click(object sender, EventArgs e)
         {
             if (!this.RunningTransfer && !this.entireMeetBackgroundWorker.IsBusy)
             {
@@ -1207,7 +1206,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             }
         }
 
-        private void comboBox1_DrawItem(object sender, DrawItemEventArgs e)
+        private void ComboBoxNameCasing_DrawItem(object sender, DrawItemEventArgs e)
         {
             e.DrawBackground();
             if (e.State == DrawItemState.Focus)

@@ -236,13 +236,13 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 		/// </summary>
 		public static int? ScbFileLaneCount = null;
 
-		private static Regex ScbEventNumberRefex = new Regex(@"\p{L}*(?<Number>\d+)\p{L}*", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.IgnorePatternWhitespace | RegexOptions.CultureInvariant);
+		private static Regex ScbEventNumberRegex = new Regex(@"\p{L}*(?<Number>\d+)\p{L}*", RegexOptions.IgnoreCase | RegexOptions.Compiled | RegexOptions.IgnorePatternWhitespace | RegexOptions.CultureInvariant);
 
 		internal static int ImportSCBFile(string scbFile, Meet meet)
 		{
 			// The file name must contain digits, with letters allowed around them. Example:
 			// "E012F" gives event 12. No number means 0 heats.
-			var fnMatch = ScbEventNumberRefex.Match(Path.GetFileNameWithoutExtension(scbFile));
+			var fnMatch = ScbEventNumberRegex.Match(Path.GetFileNameWithoutExtension(scbFile));
 			if (!fnMatch.Success)
 				return 0;
 
@@ -329,7 +329,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 			Heat heat = null;
 			using (var s = File.OpenText(scbFile))
 			{
-				foreach (var str in lines.Skip(1).ToList())
+				foreach (var laneLine in lines.Skip(1).ToList())
 				{
 					if (lane == laneCount)
 					{
@@ -338,11 +338,11 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 						heat = new Heat();
 						meet.Events[eventNumber].Heats.Add(heatCount, heat);
 					}
-					var l = ParseLane(lane + 1, str);
+					var parsedLane = ParseLane(lane + 1, laneLine);
 
 					// Heat pre-fills 12 lanes. With 10 lanes per heat, slots 10 and 11 keep the
 					// constructor's empty lanes.
-					heat[lane] = l;
+					heat[lane] = parsedLane;
 					lane++;
 				}
 			}
@@ -352,26 +352,26 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 		/// <summary>
 		/// One lane line of an .SCB file, also the layout of the meet-management PC's start lists.
 		/// </summary>
-		internal static Lane ParseLane(int number, string str)
+		internal static Lane ParseLane(int number, string line)
 		{
-			var l = new Lane(number);
+			var lane = new Lane(number);
 
-			var m = reLane.Match(str);
-			if (m.Success)
+			var match = reLane.Match(line);
+			if (match.Success)
 			{
-				l.LastName = m.Groups["LastName"].Value.Trim();
-				l.FirstName = m.Groups["FirstName"].Value.Trim();
-				l.Team = m.Groups["Team"].Value.Trim();
+				lane.LastName = match.Groups["LastName"].Value.Trim();
+				lane.FirstName = match.Groups["FirstName"].Value.Trim();
+				lane.Team = match.Groups["Team"].Value.Trim();
 			}
 			else
 			{
 				// Relay lines carry no first name, so FirstName stays null. A line
 				// matching neither pattern yields empty strings.
-				m = reRelay.Match(str);
-				l.LastName = m.Groups["LastName"].Value.Trim();
-				l.Team = m.Groups["Team"].Value.Trim();
+				match = reRelay.Match(line);
+				lane.LastName = match.Groups["LastName"].Value.Trim();
+				lane.Team = match.Groups["Team"].Value.Trim();
 			}
-			return l;
+			return lane;
 		}
 
 		public static string GetName(int source, int index, int eventNumber, int heatNumber)
@@ -581,9 +581,9 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 			if (!Directory.Exists(StaticData.StoredDataPath))
 				Directory.CreateDirectory(StaticData.StoredDataPath);
 
-			var FILENAME = Path.Combine(StaticData.StoredDataPath, cacheFileName);
+			var cachePath = Path.Combine(StaticData.StoredDataPath, cacheFileName);
 			var formatter = new BinaryFormatter();
-			using (Stream stream = new FileStream(FILENAME, FileMode.Create, FileAccess.Write, FileShare.None))
+			using (Stream stream = new FileStream(cachePath, FileMode.Create, FileAccess.Write, FileShare.None))
 			{
 				formatter.Serialize(stream, CurrentMeet);
 				formatter.Serialize(stream, NameFormat);
@@ -599,13 +599,13 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 			if (!Directory.Exists(StaticData.StoredDataPath))
 				Directory.CreateDirectory(StaticData.StoredDataPath);
 
-			var FILENAME = Path.Combine(StaticData.StoredDataPath, cacheFileName);
-			if (File.Exists(FILENAME))
+			var cachePath = Path.Combine(StaticData.StoredDataPath, cacheFileName);
+			if (File.Exists(cachePath))
 			{
 				try
 				{
 					var formatter = new BinaryFormatter { Binder = new CacheSerializationBinder() };
-					using (Stream stream = File.OpenRead(FILENAME))
+					using (Stream stream = File.OpenRead(cachePath))
 					{
 						// Each value falls back to its own default on failure, so a cache holding
 						// fewer values still loads what it has.
@@ -616,7 +616,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 						catch (Exception) { NameFormat = NameFormat.LastNameOnly; }
 
 						try { EventHeatDataSource = (int)formatter.Deserialize(stream); }
-						catch (Exception) { EventHeatDataSource = 0; }
+						catch (Exception) { EventHeatDataSource = (int)EventHeatSource.Timer; }
 
 						try { NameDataSource = (int)formatter.Deserialize(stream); }
 						catch (Exception) { NameDataSource = 0; }
@@ -632,7 +632,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 				{
 					// A cache that cannot be opened or read is deleted, so the next start begins
 					// with defaults.
-					try { File.Delete(FILENAME); }
+					try { File.Delete(cachePath); }
 					catch (Exception) { }
 				}
 			}

@@ -133,9 +133,9 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             if (!Directory.Exists(StaticData.StoredDataPath))
                 Directory.CreateDirectory(StaticData.StoredDataPath);
 
-            var FILENAME = Path.Combine(StaticData.StoredDataPath, cacheFileName);
+            var cachePath = Path.Combine(StaticData.StoredDataPath, cacheFileName);
             var formatter = new BinaryFormatter();
-            using (Stream stream = new FileStream(FILENAME, FileMode.Create, FileAccess.Write, FileShare.None))
+            using (Stream stream = new FileStream(cachePath, FileMode.Create, FileAccess.Write, FileShare.None))
             lock (Results)
             {
                 formatter.Serialize(stream, Results.Title ?? "");
@@ -153,18 +153,18 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             if (!Directory.Exists(StaticData.StoredDataPath))
                 Directory.CreateDirectory(StaticData.StoredDataPath);
 
-            var FILENAME = Path.Combine(StaticData.StoredDataPath, cacheFileName);
+            var cachePath = Path.Combine(StaticData.StoredDataPath, cacheFileName);
             lock (Results)
             {
                 Results.Clear();
                 Results.Title = "";
                 Results.OfficialTag = "";
-                if (File.Exists(FILENAME))
+                if (File.Exists(cachePath))
                 {
                     try
                     {
                         var formatter = new BinaryFormatter { Binder = new CacheSerializationBinder() };
-                        using (Stream stream = File.OpenRead(FILENAME))
+                        using (Stream stream = File.OpenRead(cachePath))
                         {
                             var title = (string)formatter.Deserialize(stream);
                             var officialTag = (string)formatter.Deserialize(stream);
@@ -176,7 +176,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                     catch (Exception)
                     {
                         Results.Clear();
-                        try { File.Delete(FILENAME); }
+                        try { File.Delete(cachePath); }
                         catch (Exception) { }
                     }
                 }

@@ -409,14 +409,14 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                         // This is the page count. With 7 teams, no cutoff and 3 per frame it is
                         // ceil(7 / 3) = 3, so the offset runs 0, 1, 2. Page mode has no blank
                         // pages and ignores teamScorePause.
-                        int countTillReset = (int)Math.Ceiling((Math.Min(_cutoff > 0 ? _cutoff : sourceList.Count, sourceList.Count)) / (double)_scoresPerFrame);
+                        int pageCount = (int)Math.Ceiling((Math.Min(_cutoff > 0 ? _cutoff : sourceList.Count, sourceList.Count)) / (double)_scoresPerFrame);
 
                         if (_cutoff > 0 && _cutoff <= sourceList.Count)
                         {
-                            if (currentScoreOffset >= countTillReset)
+                            if (currentScoreOffset >= pageCount)
                                 currentScoreOffset = 0;
                         }
-                        else if (currentScoreOffset >= countTillReset)
+                        else if (currentScoreOffset >= pageCount)
                             currentScoreOffset = 0;
                     }
                     else
