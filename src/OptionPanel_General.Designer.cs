@@ -167,7 +167,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ComboBoxProtocol5.Size = new System.Drawing.Size(78, 21);
             this.ComboBoxProtocol5.TabIndex = 34;
             this.ComboBoxProtocol5.Tag = "5";
-            this.ComboBoxProtocol5.SelectedIndexChanged += new System.EventHandler(this.ComboBoxProtocol1_SelectedIndexChanged);
+            this.ComboBoxProtocol5.SelectedIndexChanged += new System.EventHandler(this.ComboBoxProtocol_SelectedIndexChanged);
             // 
             // ComboBoxProtocol4
             // 
@@ -178,7 +178,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ComboBoxProtocol4.Size = new System.Drawing.Size(78, 21);
             this.ComboBoxProtocol4.TabIndex = 34;
             this.ComboBoxProtocol4.Tag = "4";
-            this.ComboBoxProtocol4.SelectedIndexChanged += new System.EventHandler(this.ComboBoxProtocol1_SelectedIndexChanged);
+            this.ComboBoxProtocol4.SelectedIndexChanged += new System.EventHandler(this.ComboBoxProtocol_SelectedIndexChanged);
             // 
             // ComboBoxProtocol3
             // 
@@ -189,7 +189,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ComboBoxProtocol3.Size = new System.Drawing.Size(78, 21);
             this.ComboBoxProtocol3.TabIndex = 33;
             this.ComboBoxProtocol3.Tag = "3";
-            this.ComboBoxProtocol3.SelectedIndexChanged += new System.EventHandler(this.ComboBoxProtocol1_SelectedIndexChanged);
+            this.ComboBoxProtocol3.SelectedIndexChanged += new System.EventHandler(this.ComboBoxProtocol_SelectedIndexChanged);
             // 
             // ComboBoxProtocol2
             // 
@@ -200,7 +200,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ComboBoxProtocol2.Size = new System.Drawing.Size(78, 21);
             this.ComboBoxProtocol2.TabIndex = 32;
             this.ComboBoxProtocol2.Tag = "2";
-            this.ComboBoxProtocol2.SelectedIndexChanged += new System.EventHandler(this.ComboBoxProtocol1_SelectedIndexChanged);
+            this.ComboBoxProtocol2.SelectedIndexChanged += new System.EventHandler(this.ComboBoxProtocol_SelectedIndexChanged);
             // 
             // ComboBoxProtocol1
             // 
@@ -211,7 +211,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ComboBoxProtocol1.Size = new System.Drawing.Size(78, 21);
             this.ComboBoxProtocol1.TabIndex = 31;
             this.ComboBoxProtocol1.Tag = "1";
-            this.ComboBoxProtocol1.SelectedIndexChanged += new System.EventHandler(this.ComboBoxProtocol1_SelectedIndexChanged);
+            this.ComboBoxProtocol1.SelectedIndexChanged += new System.EventHandler(this.ComboBoxProtocol_SelectedIndexChanged);
             // 
             // ComboMeetMan
             // 
@@ -222,8 +222,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ComboMeetMan.Name = "ComboMeetMan";
             this.ComboMeetMan.Size = new System.Drawing.Size(102, 21);
             this.ComboMeetMan.TabIndex = 30;
-            this.ComboMeetMan.DropDown += new System.EventHandler(this.comboBox1_DropDown);
-            this.ComboMeetMan.SelectedIndexChanged += new System.EventHandler(this.ComboTimer1_SelectedIndexChanged);
+            this.ComboMeetMan.DropDown += new System.EventHandler(this.ComboPort_DropDown);
+            this.ComboMeetMan.SelectedIndexChanged += new System.EventHandler(this.ComboPort_SelectedIndexChanged);
             // 
             // LabelMeetMan
             // 
@@ -257,8 +257,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ComboTimer5.Size = new System.Drawing.Size(102, 21);
             this.ComboTimer5.TabIndex = 27;
             this.ComboTimer5.Tag = "5";
-            this.ComboTimer5.DropDown += new System.EventHandler(this.comboBox1_DropDown);
-            this.ComboTimer5.SelectedIndexChanged += new System.EventHandler(this.ComboTimer1_SelectedIndexChanged);
+            this.ComboTimer5.DropDown += new System.EventHandler(this.ComboPort_DropDown);
+            this.ComboTimer5.SelectedIndexChanged += new System.EventHandler(this.ComboPort_SelectedIndexChanged);
             // 
             // ComboTimer4
             // 
@@ -270,8 +270,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ComboTimer4.Size = new System.Drawing.Size(102, 21);
             this.ComboTimer4.TabIndex = 27;
             this.ComboTimer4.Tag = "4";
-            this.ComboTimer4.DropDown += new System.EventHandler(this.comboBox1_DropDown);
-            this.ComboTimer4.SelectedIndexChanged += new System.EventHandler(this.ComboTimer1_SelectedIndexChanged);
+            this.ComboTimer4.DropDown += new System.EventHandler(this.ComboPort_DropDown);
+            this.ComboTimer4.SelectedIndexChanged += new System.EventHandler(this.ComboPort_SelectedIndexChanged);
             // 
             // LabelTimer5
             // 
@@ -327,8 +327,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ComboTimer3.Size = new System.Drawing.Size(102, 21);
             this.ComboTimer3.TabIndex = 24;
             this.ComboTimer3.Tag = "3";
-            this.ComboTimer3.DropDown += new System.EventHandler(this.comboBox1_DropDown);
-            this.ComboTimer3.SelectedIndexChanged += new System.EventHandler(this.ComboTimer1_SelectedIndexChanged);
+            this.ComboTimer3.DropDown += new System.EventHandler(this.ComboPort_DropDown);
+            this.ComboTimer3.SelectedIndexChanged += new System.EventHandler(this.ComboPort_SelectedIndexChanged);
             // 
             // LabelTimer3
             // 
@@ -362,8 +362,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ComboTimer2.Size = new System.Drawing.Size(102, 21);
             this.ComboTimer2.TabIndex = 21;
             this.ComboTimer2.Tag = "2";
-            this.ComboTimer2.DropDown += new System.EventHandler(this.comboBox1_DropDown);
-            this.ComboTimer2.SelectedIndexChanged += new System.EventHandler(this.ComboTimer1_SelectedIndexChanged);
+            this.ComboTimer2.DropDown += new System.EventHandler(this.ComboPort_DropDown);
+            this.ComboTimer2.SelectedIndexChanged += new System.EventHandler(this.ComboPort_SelectedIndexChanged);
             // 
             // LabelTimer2
             // 
@@ -397,8 +397,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             this.ComboTimer1.Size = new System.Drawing.Size(102, 21);
             this.ComboTimer1.TabIndex = 18;
             this.ComboTimer1.Tag = "1";
-            this.ComboTimer1.DropDown += new System.EventHandler(this.comboBox1_DropDown);
-            this.ComboTimer1.SelectedIndexChanged += new System.EventHandler(this.ComboTimer1_SelectedIndexChanged);
+            this.ComboTimer1.DropDown += new System.EventHandler(this.ComboPort_DropDown);
+            this.ComboTimer1.SelectedIndexChanged += new System.EventHandler(this.ComboPort_SelectedIndexChanged);
             // 
             // LabelTimer1
             // 

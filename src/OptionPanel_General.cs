@@ -24,7 +24,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         /// is enabled only when SelectedIndex &gt; 1. That covers "Galactica" (2) and "DAK RTD"
         /// (3). Keep the two unlicensed protocols first.
         /// </summary>
-        List<string> timerList = new List<string>();
+        List<string> protocolList = new List<string>();
         public OptionPanel_General(ZalbeTraInput owner)
         {
             this.Owner = owner;
@@ -32,8 +32,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 
             dlc = DisplayLinkCore.GetDisplayLinkCore();
 
-            timerList.Add("Colorado");
-            timerList.Add("WA-2/Gen7");
+            protocolList.Add("Colorado");
+            protocolList.Add("WA-2/Gen7");
 
             // At width 414 the group box clips the config buttons, which sit at x = 415. Only the
             // licensed branch widens it to 505 so they show.
@@ -47,8 +47,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             // A null LicenseFeatures counts as unlicensed.
             if (dlc.LicenseFeatures?.Contains("OtherTimers") == true)
             {
-                timerList.Add("Galactica");
-                timerList.Add("DAK RTD");
+                protocolList.Add("Galactica");
+                protocolList.Add("DAK RTD");
                 groupBox1.SuspendLayout();
                 groupBox1.Width = 505;
                 ButtonConfig1.Visible = true;
@@ -60,11 +60,11 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             }
             // Items must be loaded before RevertSettings, because setting Text on a DropDownList
             // only selects an entry that already exists.
-            ComboBoxProtocol1.Items.AddRange(timerList.ToArray());
-            ComboBoxProtocol2.Items.AddRange(timerList.ToArray());
-            ComboBoxProtocol3.Items.AddRange(timerList.ToArray());
-            ComboBoxProtocol4.Items.AddRange(timerList.ToArray());
-            ComboBoxProtocol5.Items.AddRange(timerList.ToArray());
+            ComboBoxProtocol1.Items.AddRange(protocolList.ToArray());
+            ComboBoxProtocol2.Items.AddRange(protocolList.ToArray());
+            ComboBoxProtocol3.Items.AddRange(protocolList.ToArray());
+            ComboBoxProtocol4.Items.AddRange(protocolList.ToArray());
+            ComboBoxProtocol5.Items.AddRange(protocolList.ToArray());
 
             // Must come before the demo-mode lock, since RevertSettings re-enables controls for
             // enabled rows.
@@ -136,7 +136,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 Owner.meetManComPort.ChangePortName("", false);
             }
 
-            for (int i = 1; i <= 4; i++)
+            for (int i = 1; i <= ZalbeTraInput.NumberOfScoreboardInputs; i++)
             {
                 // searchAllChildren must be true because the controls live inside groupBox1. The
                 // [0] throws if a designer name no longer matches the "ComboTimer{i}" pattern.
@@ -144,8 +144,8 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 // Key text must match the keys used in RevertSettings and ButtonConfig_Click, e.g.
                 // "WELVANIX Timer 2 Port".
                 dlc.Config.SetValue("ZalbeTra", string.Format(CultureInfo.InvariantCulture, "WELVANIX Timer {0} Port", i), selectedPort);
-                string selectedprotocol = this.Controls.Find($"ComboBoxProtocol{i}", true)[0].Text;
-                dlc.Config.SetValue("ZalbeTra", string.Format(CultureInfo.InvariantCulture, "WELVANIX Timer {0} Protocol", i), selectedprotocol);
+                string selectedProtocol = this.Controls.Find($"ComboBoxProtocol{i}", true)[0].Text;
+                dlc.Config.SetValue("ZalbeTra", string.Format(CultureInfo.InvariantCulture, "WELVANIX Timer {0} Protocol", i), selectedProtocol);
 
                 if ((this.Controls.Find($"CheckboxTimer{i}", true)[0] as CheckBox).Checked)
                 {
@@ -165,7 +165,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         {
             // Fills the list with current system ports first, so the stored name can be selected.
             // If that port is gone, nothing is selected.
-            comboBox1_DropDown(ComboMeetMan, new EventArgs());
+            ComboPort_DropDown(ComboMeetMan, new EventArgs());
 
             string meetManPort = dlc.Config.GetValue("ZalbeTra", "MeetManPortName", string.Empty);
             bool meetManEnabled = dlc.Config.GetValue("ZalbeTra", "MeetManEnabled", false);
@@ -187,23 +187,23 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
                 CheckboxMeetMan.Checked = false;
             }
 
-            for (int i = 1; i <= 4; i++)
+            for (int i = 1; i <= ZalbeTraInput.NumberOfScoreboardInputs; i++)
             {
                 string selectedPort = dlc.Config.GetValue("ZalbeTra", string.Format(CultureInfo.InvariantCulture, "WELVANIX Timer {0} Port", i), string.Empty);
-                bool isenabled = dlc.Config.GetValue("ZalbeTra", string.Format(CultureInfo.InvariantCulture, "WELVANIX Timer {0} Enabled", i), false);
+                bool isEnabled = dlc.Config.GetValue("ZalbeTra", string.Format(CultureInfo.InvariantCulture, "WELVANIX Timer {0} Enabled", i), false);
                 // Rows with no stored protocol fall back to "Colorado", index 0, so their config
                 // button stays off.
                 string protocol = dlc.Config.GetValue("ZalbeTra", string.Format(CultureInfo.InvariantCulture, "WELVANIX Timer {0} Protocol", i), "Colorado");
 
-                comboBox1_DropDown(this.Controls.Find($"ComboTimer{i}", true)[0], new EventArgs());
+                ComboPort_DropDown(this.Controls.Find($"ComboTimer{i}", true)[0], new EventArgs());
 
                 this.Controls.Find($"ComboTimer{i}", true)[0].Text = selectedPort;
-                // This fires ComboBoxProtocol1_SelectedIndexChanged, which can enable the config
+                // This fires ComboBoxProtocol_SelectedIndexChanged, which can enable the config
                 // button. The Enabled assignments below must come after it so a disabled row ends
                 // with the button off.
                 this.Controls.Find($"ComboBoxProtocol{i}", true)[0].Text = protocol;
 
-                if (isenabled)
+                if (isEnabled)
                 {
                     (this.Controls.Find($"CheckboxTimer{i}", true)[0] as CheckBox).Checked = true;
                     this.Controls.Find($"ComboTimer{i}", true)[0].Enabled = true;
@@ -221,7 +221,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             SettingsChanged = false;
         }
 
-        private void comboBox1_DropDown(object sender, EventArgs e)
+        private void ComboPort_DropDown(object sender, EventArgs e)
         {
             // Shared by every port combo; sender must be a ComboBox.
             ComboBox comboBox = sender as ComboBox;
@@ -368,7 +368,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         /// <summary>
         /// Shared by all timer port combos and the meet-management combo.
         /// </summary>
-        private void ComboTimer1_SelectedIndexChanged(object sender, EventArgs e)
+        private void ComboPort_SelectedIndexChanged(object sender, EventArgs e)
         {
             SettingsChanged = true;
         }
@@ -377,12 +377,12 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         /// Shared by all five protocol combos. Tag holds the row number "1" to "5", which locates
         /// the matching ButtonConfig.
         /// </summary>
-        private void ComboBoxProtocol1_SelectedIndexChanged(object sender, EventArgs e)
+        private void ComboBoxProtocol_SelectedIndexChanged(object sender, EventArgs e)
         {
             SettingsChanged = true;
             string tag = (string)(sender as ComboBox).Tag;
-            Button ButtonConfig = this.Controls.Find($"ButtonConfig{tag}", true)[0] as Button;
-            ButtonConfig.Enabled = (sender as ComboBox).SelectedIndex > 1;
+            Button configButton = this.Controls.Find($"ButtonConfig{tag}", true)[0] as Button;
+            configButton.Enabled = (sender as ComboBox).SelectedIndex > 1;
 
         }
 
@@ -395,7 +395,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
         {
             string index = (string)(sender as Button).Tag;
             string protocol = this.Controls.Find($"ComboBoxProtocol{index}", true)[0].Text;
-            // These comparisons must match the strings added to timerList exactly.
+            // These comparisons must match the strings added to protocolList exactly.
             if (protocol == "Galactica")
             {
                 Form_OmegaPortConfig configForm = new Form_OmegaPortConfig();

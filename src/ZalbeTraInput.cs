@@ -78,7 +78,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 
 			// Every pass yields an input, even for a disabled timer (empty port name), so the list
 			// always holds four entries and slot i-1 is timer i.
-			for(int i = 1; i <= 4; ++i)
+			for(int i = 1; i <= NumberOfScoreboardInputs; ++i)
 			{
 				string portName = "";
 				if (this.dlc.Config.GetValue<bool>("ZalbeTra", string.Format(CultureInfo.InvariantCulture, "WELVANIX Timer {0} Enabled", i), false))
@@ -182,7 +182,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 		/// </summary>
 		internal void ReinitializeComPorts()
 		{
-			for (int i = 0; i < 4; ++i)
+			for (int i = 0; i < NumberOfScoreboardInputs; ++i)
 			{
 				// Handlers are removed before disposing so the old inputs no longer raise into
 				// this instance or the meet-manager port.
@@ -374,7 +374,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 		{
             Bitmap bmp = null;
             // As in GetDataItem, only timers 1 to 4 are served; a higher source gives no bitmap.
-            if (this.ItemList.TryGetValue(code, out TemplateDataItem value) && (source ?? 0) <= 4)
+            if (this.ItemList.TryGetValue(code, out TemplateDataItem value) && (source ?? 0) <= NumberOfScoreboardInputs)
             {
                 if (code.Contains("DV_CF"))
                 {
