@@ -501,7 +501,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
             var currentEvent = Events[slot];
 
             // module is one-based: module 1 is the first diver in the paired event. That diver's
-            // team name is used as the logo teamName name.
+            // team name is used as the logo file name.
             int diverIndex = module - 1;
             if (diverIndex >= 0 && diverIndex < currentEvent.Count)
             {
