@@ -584,6 +584,13 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra
 
         private void TimerEventHeatChange(object sender, EventHeatChangeEventArgs e)
         {
+            // Raised on the timer's serial thread: the text boxes are set on the UI thread, as in UpdateHeatData.
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new EventHandler<EventHeatChangeEventArgs>(this.TimerEventHeatChange), sender, e);
+                return;
+            }
+
             var senderScoreboard = sender as IScoreboardInput;
             if (senderScoreboard != null)
             {

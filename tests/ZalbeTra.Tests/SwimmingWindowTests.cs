@@ -254,6 +254,9 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
             using (var t = new TestOwner("", "COM69"))
                 Show(t, form =>
                 {
+                    // The timer's bytes arrive on the pump's thread; the text boxes are set on the window's.
+                    int setOn = 0;
+                    F<TextBox>(form, "TextHeat1").TextChanged += (s, e) => setOn = Thread.CurrentThread.ManagedThreadId;
                     using (t.Pump(0))
                     {
                         t.Line(0).Write(0xA6, 0x2A, 0x7D, 0xBE);
@@ -263,6 +266,7 @@ namespace Welvanix.DisplayLink.Inputs.ZalbeTra.Tests
                         Until(() => false, 100);
                     }
                     Assert.Equal(new[] { "5", "3" }, new[] { F<TextBox>(form, "TextEvent1").Text, F<TextBox>(form, "TextHeat1").Text });
+                    Assert.Equal(Thread.CurrentThread.ManagedThreadId, setOn);
                 });
         }
 
