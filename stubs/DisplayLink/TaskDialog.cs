@@ -1,7 +1,10 @@
 // Stand-in for the Microsoft.Samples TaskDialog wrapper (comctl32 v6 task dialogs, Windows only): a
 // plain Windows Forms dialog with the main instruction, the content, one button per TaskDialogButton
-// and the verification check box.
+// and the verification check box. Windows shows a task dialog on any thread; Mono's Windows Forms is safe
+// on one thread only, so a call from another thread shows the dialog on the thread of the open windows.
+using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Microsoft.Samples
@@ -36,6 +39,15 @@ namespace Microsoft.Samples
         /// <summary>Shows the dialog and returns the ButtonId clicked, or 0 when it is closed without one.</summary>
         public int Show(IWin32Window owner, out bool verificationChecked)
         {
+            Form window = Application.OpenForms.Cast<Form>().FirstOrDefault();
+            if (window != null && window.InvokeRequired)
+            {
+                bool isChecked = false;
+                int id = (int)window.Invoke(new Func<int>(() => Show(owner, out isChecked)));
+                verificationChecked = isChecked;
+                return id;
+            }
+
             int clicked = 0;
             using (var form = new Form { Text = WindowTitle, ControlBox = AllowDialogCancellation, AutoSize = true,
                        AutoSizeMode = AutoSizeMode.GrowAndShrink, FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterParent })
